@@ -1,0 +1,81 @@
+using System;
+using CommonsLib.Properties;
+
+namespace CommonsLib
+{
+    /// <summary>
+    /// Unsigned value read as three big-endian bytes. Equality, hashing and ordering use only the
+    /// stored value.
+    /// </summary>
+    public class _24BitUInt : IComparable
+    {
+        private uint value = 0;
+
+        public _24BitUInt()
+        { }
+
+        public _24BitUInt(uint value)
+        {
+            this.value = value;
+        }
+
+        /// <summary>
+        /// Reads three bytes starting at index, most significant first, and leaves the top byte
+        /// zero. Example: 01 02 03 gives 0x010203, which is 66051. The buffer needs at least index
+        /// + 3 bytes.
+        /// </summary>
+        public _24BitUInt(byte[] buffer, int index)
+        {
+            byte[] bytes = new byte[4];
+            bytes[2] = buffer[index++];
+            bytes[1] = buffer[index++];
+            bytes[0] = buffer[index++];
+
+            value = BitConverter.ToUInt32(bytes, 0);
+        }
+
+        /// <summary>
+        /// Returns bit index of the value, where bit 0 is the least significant.
+        /// </summary>
+        public bool this[int index]
+        {
+            get 
+            {
+                if (index < 0 || index > 24)
+                    throw new ArgumentException(Resource.IndexOutOfRange);
+ 
+                return ((value >> index) & 1) == 1;
+            }
+        }
+
+        public override string ToString()
+        {
+            return value.ToString();
+        }
+
+        public override bool Equals(object obj)
+        {
+            return value.Equals((obj as _24BitUInt).value);
+        }
+
+        public override int GetHashCode()
+        {
+            return value.GetHashCode();
+        }
+
+        public int CompareTo(object obj)
+        {
+            return value.CompareTo((obj as _24BitUInt).value);
+        }
+
+        public static implicit operator UInt32(_24BitUInt bit24)
+        {
+            return bit24.value;
+        }
+
+        public static implicit operator _24BitUInt(uint value)
+        {
+            return new _24BitUInt(value);
+        }
+    }
+}

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using OxyPlot.Axes;
+
+namespace TableLinearisationControls
+{
+    public partial class UserTableChartControl : UserControl
+    {
+        /// <summary>
+        /// Coordinates that are never plotted. List.Contains uses float.Equals, which treats NaN as
+        /// equal to NaN, so NaN is matched here even though NaN == NaN is false.
+        /// </summary>
+        private List<float> deniedValues = new List<float>();              
+
+        public UserTableChartControl()
+        {
+            InitializeComponent();
+
+            deniedValues.Add(float.NegativeInfinity);
+            deniedValues.Add(float.PositiveInfinity);
+            deniedValues.Add(float.NaN);
+        }
+
+        /// <summary>
+        ///Sets the AxisTitle of X-Axis.
+        /// </summary>
+        public string AxisXTitle
+        {
+            set 
+            {
+                this.plotView.GetXAxi().Title = value;
+            }
+        }
+
+        /// <summary>
+        /// Sets the AxisTitle of Y-Axis.
+        /// </summary>
+        public string AxisYTitle
+        {
+            set
+            {
+                this.plotView.GetYAxi().Title = value;
+            }
+        }
+
+        public CommonsLib.Point[] Points
+        {
+            set
+            {
+                // A null array throws inside the loop after Clear, so the chart is left empty and
+                // not redrawn.
+                try
+                {
+                    // Clearing first makes the setter replace the series instead of appending to
+                    // it.
+                    this.Clear();
+
+                    foreach (CommonsLib.Point point in value)
+                    {
+                        if (!this.deniedValues.Contains(point.X) && !this.deniedValues.Contains(point.Y))
+                        {
+                            this.AddPoint(point);
+                        }
+                    }
+
+                    this.RefreshChart();
+                }
+                catch (NullReferenceException) { }
+            }
+        }
+
+        /// <summary>
+        /// Appends to the end of the series with the same filtering as Points. Nothing is redrawn
+        /// until RefreshChart.
+        /// </summary>
+        public void Insert(CommonsLib.Point point)
+        {
+
+            if (!this.deniedValues.Contains(point.X) && !this.deniedValues.Contains(point.Y))
+            {
+                this.plotView.GetFirstSerie().Points.Add(point.ConverttoOxyPlote());
+            }
+        }
+
+        /// <summary>
+        /// Does no filtering, so callers check deniedValues first.
+        /// </summary>
+        private void AddPoint(CommonsLib.Point point)
+        {
+            this.plotView.GetFirstSerie().Points.Add(point.ConverttoOxyPlote());
+        }
+
+        /// <summary>
+        /// Clear all entries in graph
+        /// </summary>
+        public void Clear()
+        {
+            this.plotView.GetFirstSerie().Points.Clear();
+        }
+
+        /// <summary>
+        /// Updates graph
+        /// </summary>
+        public void RefreshChart()
+        {
+            this.plotView.Model.InvalidatePlot(false);
+        }
+
+        public void RemoveAt(int index)
+        {
+            var serie = this.plotView.GetFirstSerie();
+            // On an empty series this does nothing. Otherwise index must be below Count.
+            if (serie.Points.Count > 0)
+            {
+                serie.Points.RemoveAt(index);
+            } 
+        }
+
+        public int Count
+        {
+            get 
+            {
+                return this.plotView.GetFirstSerie().Points.Count;
+            }
+        }
+    }
+}
