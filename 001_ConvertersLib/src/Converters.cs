@@ -11,7 +11,7 @@ namespace ConvertersLib
         /// Returns a new array in reverse order, e.g. {1,2,3,4} gives {4,3,2,1}; an empty array
         /// gives an empty one.
         /// </summary>
-        public static byte[] SwapBytes(byte[] buf)
+        public static byte[] SwapBytes(this byte[] buf)
         {
             byte[] ret = new byte[buf.Length];
             int j = 0;

@@ -28,9 +28,9 @@ namespace ConvertersLib
     /// Named like System.Enum, so inside this namespace the system type must be written out in
     /// full.
     /// </summary>
-    public sealed class Enum
+    public static class Enum
     {
-        public static string GetDescription(System.Enum value)
+        public static string GetDescription(this System.Enum value)
         {
             System.Reflection.FieldInfo fi;
             // Combined flags and undefined values have no matching field, so they fall back to

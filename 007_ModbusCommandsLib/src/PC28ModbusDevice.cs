@@ -189,7 +189,7 @@ namespace ModbusCommandsLib
         /// </summary>
         public PC28ModbusDevice()
         {
-            pvUnitsCode = UnitsCodes.kPa;
+            pvUnitsCode = UnitsCodes.kPA;
         }
 
         public PC28ModbusDevice(byte address) : this()

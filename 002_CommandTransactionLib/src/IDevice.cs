@@ -1,0 +1,9 @@
+namespace CommandTransactionLib
+{
+    /// <summary>
+    /// A device that commands are sent to.
+    /// </summary>
+    public interface IDevice
+    {
+    }
+}
