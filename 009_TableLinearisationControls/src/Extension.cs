@@ -36,5 +36,23 @@ namespace TableLinearisationControls
             return (LinearAxis)view.Model.Axes.Single(p => p.Position == AxisPosition.Left);
         }
 
+        /// <summary>
+        /// Replaces the points of the first series, leaving out infinite and NaN coordinates, and
+        /// redraws. A null array throws NullReferenceException after the series was cleared.
+        /// </summary>
+        public static void PlotSetPoints(this OxyPlot.PlotModel model, CommonsLib.Point[] points)
+        {
+            LineSeries serie = (LineSeries)model.Series[0];
+            serie.Points.Clear();
+            foreach (CommonsLib.Point point in points)
+            {
+                if (!float.IsNaN(point.X) && !float.IsInfinity(point.X) && !float.IsNaN(point.Y) && !float.IsInfinity(point.Y))
+                {
+                    serie.Points.Add(point.ConverttoOxyPlote());
+                }
+            }
+            model.InvalidatePlot(false);
+        }
+
     }
 }

@@ -53,19 +53,7 @@ namespace TableLinearisationControls
                 // not redrawn.
                 try
                 {
-                    // Clearing first makes the setter replace the series instead of appending to
-                    // it.
-                    this.Clear();
-
-                    foreach (CommonsLib.Point point in value)
-                    {
-                        if (!this.deniedValues.Contains(point.X) && !this.deniedValues.Contains(point.Y))
-                        {
-                            this.AddPoint(point);
-                        }
-                    }
-
-                    this.RefreshChart();
+                    this.plotView.Model.PlotSetPoints(value);
                 }
                 catch (NullReferenceException) { }
             }
