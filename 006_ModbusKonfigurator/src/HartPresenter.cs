@@ -73,7 +73,7 @@ namespace ModbusKonfigurator
         /// description of TransferFunctionCodes.
         /// </summary>
         private string[] _transferFunctions = new[]
-        {  Enum.GetDescription(TransferFunctionCodes.Linear), Enum.GetDescription(TransferFunctionCodes.Sqrt), Enum.GetDescription(TransferFunctionCodes.SquarePower3), Enum.GetDescription(TransferFunctionCodes.Table66), Enum.GetDescription(TransferFunctionCodes.SquarePower32),Enum.GetDescription(TransferFunctionCodes.HydrostaticLevel)};
+        {  Enum.GetDescription(TransferFunctionCodes.Linear), Enum.GetDescription(TransferFunctionCodes.Square_root), Enum.GetDescription(TransferFunctionCodes.Square3), Enum.GetDescription(TransferFunctionCodes.Special), Enum.GetDescription(TransferFunctionCodes.Square5),Enum.GetDescription(TransferFunctionCodes.Square)};
 
         public HartPresenter(IHartView view, ViewLoader viewLoader)
         {
@@ -99,8 +99,8 @@ namespace ModbusKonfigurator
             };
             this.view.LcdMeterConfigurationItems = new[]
             {
-                Enum.GetDescription(LcdMeterConfiguration.NotUsed),
-                Enum.GetDescription(LcdMeterConfiguration.Used)
+                Enum.GetDescription(LcdMeterConfiguration.NotInstalled),
+                Enum.GetDescription(LcdMeterConfiguration.IntegralLCD)
             };
             this.view.LcdDisplay1ConfigurationItems = new[]{Strings.BaudRateParity, Strings.PercentOfRange};
             this.view.LcdDisplay2ConfigurationItems = new[]
@@ -143,24 +143,23 @@ namespace ModbusKonfigurator
             List<string> list = new List<string>();
             list.AddRange(new[]
             {
-                Enum.GetDescription(UnitsCodes.Atmospheres),
-                Enum.GetDescription(UnitsCodes.FeetOfWater39f),
-                Enum.GetDescription(UnitsCodes.InchesOfMercury),
-                Enum.GetDescription(UnitsCodes.KiloPascals),
-                Enum.GetDescription(UnitsCodes.MegaPascals),
-                Enum.GetDescription(UnitsCodes.Bars),
-                Enum.GetDescription(UnitsCodes.MilliBars),
-                Enum.GetDescription(UnitsCodes.PoundsPerSquareInch),
-                Enum.GetDescription(UnitsCodes.Pascals),
-                Enum.GetDescription(UnitsCodes.MillimetersOfMercury),
-                Enum.GetDescription(UnitsCodes.KilogramsPerSquareCentimeter),
-                Enum.GetDescription(UnitsCodes.Torr),
-                Enum.GetDescription(UnitsCodes.FeetOfWater68f),
-                Enum.GetDescription(UnitsCodes.InchesOfWater68f),
-                Enum.GetDescription(UnitsCodes.GramsPerSquareInch),
-                Enum.GetDescription(UnitsCodes.InchesOfWater39f),
-                Enum.GetDescription(UnitsCodes.MillimetersOfWater68f),
-                Enum.GetDescription(UnitsCodes.MillimetersOfWater39f)
+                Enum.GetDescription(UnitsCodes.ATM),
+                Enum.GetDescription(UnitsCodes.InHg),
+                Enum.GetDescription(UnitsCodes.kPA),
+                Enum.GetDescription(UnitsCodes.MPa),
+                Enum.GetDescription(UnitsCodes.bar),
+                Enum.GetDescription(UnitsCodes.mbar),
+                Enum.GetDescription(UnitsCodes.psi),
+                Enum.GetDescription(UnitsCodes.PA),
+                Enum.GetDescription(UnitsCodes.mmHg),
+                Enum.GetDescription(UnitsCodes.kg_SqCm),
+                Enum.GetDescription(UnitsCodes.torr),
+                Enum.GetDescription(UnitsCodes.FtH2O),
+                Enum.GetDescription(UnitsCodes.InH2O),
+                Enum.GetDescription(UnitsCodes.g_SqCm),
+                Enum.GetDescription(UnitsCodes.in_H2O_4_degrees_C),
+                Enum.GetDescription(UnitsCodes.mmH2O),
+                Enum.GetDescription(UnitsCodes.mm_H2O_4_degrees_C)
             });
             // Sorted by description text, so the list order depends on the strings and not on the
             // enum values.
@@ -207,7 +206,7 @@ namespace ModbusKonfigurator
             {
                 if (value)
                 {
-                    undoType = PC28ModbusDevice.UndoType.AllConfiguration;
+                    undoType = PC28ModbusDevice.UndoType.UndoAll;
                     UpdateView2();
                 }
             }
@@ -219,7 +218,7 @@ namespace ModbusKonfigurator
             {
                 if (value)
                 {
-                    undoType = PC28ModbusDevice.UndoType.SensorTrim;
+                    undoType = PC28ModbusDevice.UndoType.UndoSensorTrim;
                     UpdateView2();
                 }
             }
@@ -231,7 +230,7 @@ namespace ModbusKonfigurator
             {
                 if (value)
                 {
-                    undoType = PC28ModbusDevice.UndoType.AnalogoutputTrim;
+                    undoType = PC28ModbusDevice.UndoType.UndoAnalogOutputTrim;
                     UpdateView2();
                 }
             }
@@ -611,19 +610,19 @@ namespace ModbusKonfigurator
                 view.Parity = Enum.GetDescription((Hart.Parity) (byte) Device.Parity);
                 view.StopBits = Enum.GetDescription((Hart.StopBits) (byte) Device.StopBits);
                 // Reading, writing and the device actions are available only while the device
-                // reports ModbusMode. Writing also requires valid input, no write protection and
+                // reports configuration mode (HartMode). Writing also requires valid input, no write protection and
                 // at least one change.
-                view.ReadEnabled = Device.State == State.ModbusMode;
-                view.WriteEnabled = Device.State == State.ModbusMode && DataValid && Device.WriteProtectCode == 0 && ConfigurationWasChanged;
-                view.CalibrateEnabled = Device.State == State.ModbusMode && Device.WriteProtectCode == 0;
-                view.SetWriteProtectEnabled = Device.State == State.ModbusMode;
-                view.RestartDeviceEnabled = Device.State == State.ModbusMode;
-                view.SetPVZeroEnabled = Device.State == State.ModbusMode && Device.WriteProtectCode == 0;
-                view.SwitchToModbusEnabled = Device.State == State.ModbusMode && DataValid;
-                view.UserTableEditButtonEnabled = Device.State == State.ModbusMode && Device.WriteProtectCode == 0;
-                // Configuration_Changed is masked out before the status is shown, so that flag
+                view.ReadEnabled = Device.State == State.HartMode;
+                view.WriteEnabled = Device.State == State.HartMode && DataValid && Device.WriteProtectCode == 0 && ConfigurationWasChanged;
+                view.CalibrateEnabled = Device.State == State.HartMode && Device.WriteProtectCode == 0;
+                view.SetWriteProtectEnabled = Device.State == State.HartMode;
+                view.RestartDeviceEnabled = Device.State == State.HartMode;
+                view.SetPVZeroEnabled = Device.State == State.HartMode && Device.WriteProtectCode == 0;
+                view.SwitchToModbusEnabled = Device.State == State.HartMode && DataValid;
+                view.UserTableEditButtonEnabled = Device.State == State.HartMode && Device.WriteProtectCode == 0;
+                // ConfigurationChanged is masked out before the status is shown, so that flag
                 // never appears in the status text.
-                FieldDeviceStatusFlags deviceStatus = Device.FieldDeviceStatus.Value & ~FieldDeviceStatusFlags.Configuration_Changed;
+                FieldDeviceStatusFlags deviceStatus = Device.FieldDeviceStatus.Value & ~FieldDeviceStatusFlags.ConfigurationChanged;
                 view.DeviceStatus = new FieldDeviceStatus((byte)deviceStatus).ToString();
                 view.Mode = Enum.GetDescription(Device.State);
 
@@ -719,11 +718,11 @@ namespace ModbusKonfigurator
         {
             if (view.LcdDisplay1Configuration == Strings.PercentOfRange)
             {
-                LcdMeterDisplayVariable |= LcdMeterDisplayVariable.PercentOfRangeOnRightFifthDigit;
+                LcdMeterDisplayVariable |= LcdMeterDisplayVariable.PercentOfRange;
             }
             else
             {
-                LcdMeterDisplayVariable &= ~LcdMeterDisplayVariable.PercentOfRangeOnRightFifthDigit;
+                LcdMeterDisplayVariable &= ~LcdMeterDisplayVariable.PercentOfRange;
             }
 
             UpdateView2();
@@ -731,7 +730,7 @@ namespace ModbusKonfigurator
 
         private string GetLcdDisplay1Configuration(LcdMeterDisplayVariable lcdMeterDisplayVariable)
         {
-            return lcdMeterDisplayVariable.HasFlag(LcdMeterDisplayVariable.PercentOfRangeOnRightFifthDigit)
+            return lcdMeterDisplayVariable.HasFlag(LcdMeterDisplayVariable.PercentOfRange)
                        ? Strings.PercentOfRange
                        : Strings.BaudRateParity;
         }
@@ -744,47 +743,47 @@ namespace ModbusKonfigurator
         /// </summary>
         private void View_Lcd2DisplayVariableChange(object sender, EventArgs e)
         {
-            LcdMeterDisplayVariable &= ~(LcdMeterDisplayVariable.IsPrimaryVariableOrBothTemps
-                                         | LcdMeterDisplayVariable.IsTempOrUserRange);
+            LcdMeterDisplayVariable &= ~(LcdMeterDisplayVariable.HeadOrElectronicTemp
+                                         | LcdMeterDisplayVariable.UserRerange);
 
             var lcd2DisplayVariable = view.LcdDisplay2Configuration;
             if (lcd2DisplayVariable == Strings.UserRange)
             {
-                LcdMeterDisplayVariable |= LcdMeterDisplayVariable.IsTempOrUserRange;
+                LcdMeterDisplayVariable |= LcdMeterDisplayVariable.UserRerange;
             }
 
             if (lcd2DisplayVariable == Strings.HeadTemp)
             {
-                LcdMeterDisplayVariable |= LcdMeterDisplayVariable.IsPrimaryVariableOrBothTemps;
+                LcdMeterDisplayVariable |= LcdMeterDisplayVariable.HeadOrElectronicTemp;
             }
 
             if (lcd2DisplayVariable == Strings.ElectronicTemp)
             {
-                LcdMeterDisplayVariable |= LcdMeterDisplayVariable.IsPrimaryVariableOrBothTemps;
-                LcdMeterDisplayVariable |= LcdMeterDisplayVariable.IsTempOrUserRange;
+                LcdMeterDisplayVariable |= LcdMeterDisplayVariable.HeadOrElectronicTemp;
+                LcdMeterDisplayVariable |= LcdMeterDisplayVariable.UserRerange;
             }
 
             // Bit 0 and every bit above bit 7 are ignored. The result is true only when, among
             // bits 1 to 7, exactly the IsTempOrUserRange bit is set. UpdateView2 then overwrites
             // this with UserRangeEnabled.
-            view.UserRangeEnabled = ((int)LcdMeterDisplayVariable & 0x00FE) == (int)LcdMeterDisplayVariable.IsTempOrUserRange;
+            view.UserRangeEnabled = ((int)LcdMeterDisplayVariable & 0x00FE) == (int)LcdMeterDisplayVariable.UserRerange;
             UpdateView2();
         }
 
         private string GetLcdDisplay2Configuration(LcdMeterDisplayVariable lcdMeterDisplayVariable)
         {
             // Only the two line-2 bits are kept, so the line-1 bit does not affect the result.
-            lcdMeterDisplayVariable &= LcdMeterDisplayVariable.IsTempOrUserRange |
-                                       LcdMeterDisplayVariable.IsPrimaryVariableOrBothTemps;
+            lcdMeterDisplayVariable &= LcdMeterDisplayVariable.UserRerange |
+                                       LcdMeterDisplayVariable.HeadOrElectronicTemp;
             switch (lcdMeterDisplayVariable)
             {
-                case LcdMeterDisplayVariable.IsPrimaryVariableOrBothTemps:
+                case LcdMeterDisplayVariable.HeadOrElectronicTemp:
                     return Strings.HeadTemp;
 
-                case LcdMeterDisplayVariable.IsPrimaryVariableOrBothTemps | LcdMeterDisplayVariable.IsTempOrUserRange:
+                case LcdMeterDisplayVariable.HeadOrElectronicTemp | LcdMeterDisplayVariable.UserRerange:
                     return Strings.ElectronicTemp;
 
-                case LcdMeterDisplayVariable.IsTempOrUserRange:
+                case LcdMeterDisplayVariable.UserRerange:
                     return Strings.UserRange;
 
                 default:
@@ -1095,11 +1094,11 @@ namespace ModbusKonfigurator
 
             view.TransferFunction = Enum.GetDescription(transferFunction);
             view.TransferFunctionChanged = TransferFunctionChanged;
-            // The start point field is shown only for the Sqrt and HydrostaticLevel transfer
-            // functions. The user table button is shown only for Table66.
-            view.StartPointRadVisible = view.TransferFunction == Enum.GetDescription(TransferFunctionCodes.Sqrt)
-                || view.TransferFunction == Enum.GetDescription(TransferFunctionCodes.HydrostaticLevel);
-            view.UserTableEditButtonVisible = view.TransferFunction == Enum.GetDescription(TransferFunctionCodes.Table66);
+            // The start point field is shown only for the Square_root and Square transfer
+            // functions. The user table button is shown only for Special (the user table).
+            view.StartPointRadVisible = view.TransferFunction == Enum.GetDescription(TransferFunctionCodes.Square_root)
+                || view.TransferFunction == Enum.GetDescription(TransferFunctionCodes.Square);
+            view.UserTableEditButtonVisible = view.TransferFunction == Enum.GetDescription(TransferFunctionCodes.Special);
 
             if (StartPointRadInvalid)
             {
@@ -1184,8 +1183,8 @@ namespace ModbusKonfigurator
                 }
             }
 
-            view.WriteEnabled = Device.State == State.ModbusMode && DataValid && Device.WriteProtectCode == 0 && ConfigurationWasChanged;
-            view.SwitchToModbusEnabled = Device.State == State.ModbusMode && DataValid;
+            view.WriteEnabled = Device.State == State.HartMode && DataValid && Device.WriteProtectCode == 0 && ConfigurationWasChanged;
+            view.SwitchToModbusEnabled = Device.State == State.HartMode && DataValid;
         }
 
         /// <summary>
@@ -1527,7 +1526,7 @@ namespace ModbusKonfigurator
             view.FV = Device.FourthVariable.ToString("0.000");
             view.PercentOfRange = Device.PercentOfRange.ToString("0.000");
             view.Current = Device.Current.ToString("0.000");
-            FieldDeviceStatusFlags deviceStatus = Device.FieldDeviceStatus.Value & ~FieldDeviceStatusFlags.Configuration_Changed;
+            FieldDeviceStatusFlags deviceStatus = Device.FieldDeviceStatus.Value & ~FieldDeviceStatusFlags.ConfigurationChanged;
             view.DeviceStatus = new FieldDeviceStatus((byte)deviceStatus).ToString();
         }
 
@@ -1549,7 +1548,7 @@ namespace ModbusKonfigurator
                 IList commands = new ArrayList();
                 commands.Add(new HartLongCommandTransaction(Modem, Device, new HartUniversalCommandDevice.Command42((Device))));
                 viewLoader.OpenProgressDialog(commands, HartRes.CommandExecution);
-                FieldDeviceStatusFlags deviceStatus = Device.FieldDeviceStatus.Value & ~FieldDeviceStatusFlags.Configuration_Changed;
+                FieldDeviceStatusFlags deviceStatus = Device.FieldDeviceStatus.Value & ~FieldDeviceStatusFlags.ConfigurationChanged;
                 view.DeviceStatus = new FieldDeviceStatus((byte)deviceStatus).ToString();
             }
         }
@@ -1576,7 +1575,7 @@ namespace ModbusKonfigurator
                 view.FVUnit = Enum.GetDescription(Device.FVUnitsCode);
                 view.FV = Device.FourthVariable.ToString("0.000");
                 view.Current = Device.Current.ToString("0.000");
-                FieldDeviceStatusFlags deviceStatus = Device.FieldDeviceStatus.Value & ~FieldDeviceStatusFlags.Configuration_Changed;
+                FieldDeviceStatusFlags deviceStatus = Device.FieldDeviceStatus.Value & ~FieldDeviceStatusFlags.ConfigurationChanged;
                 view.DeviceStatus = new FieldDeviceStatus((byte)deviceStatus).ToString();
             }
         }
@@ -1615,9 +1614,9 @@ namespace ModbusKonfigurator
             commands.Add(new HartLongCommandTransaction(Modem, Device, new PC28ModbusDevice.HartCommand134(Device)));
 
             // The modem is swapped only when the dialog ends with OK and the device then reports
-            // PrimeryMode. The entry is a value that is read, changed and written back, so the
+            // ModbusMode. The entry is a value that is read, changed and written back, so the
             // assignment into DevicesWithModems is required.
-            if (viewLoader.OpenProgressDialog(commands, HartRes.CommandExecution) == DialogResult.OK && Device.State == State.PrimeryMode)
+            if (viewLoader.OpenProgressDialog(commands, HartRes.CommandExecution) == DialogResult.OK && Device.State == State.ModbusMode)
             {
                 var deviceWithModem = Globals.DevicesWithModems[Globals.SelectedDeviceIndex];
                 if (deviceWithModem.Modem is HartModem)
@@ -1773,10 +1772,10 @@ namespace ModbusKonfigurator
                     }
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
-                        // After a successful search, a device still in ModbusMode goes to the
-                        // configuration tab. Any other device goes to the Modbus tab and its port
+                        // After a successful search, a device in configuration mode (HartMode)
+                        // goes to the configuration tab. Any other device goes to the Modbus tab and its port
                         // settings are saved.
-                        if (Device.State == State.ModbusMode)
+                        if (Device.State == State.HartMode)
                         {
                             view.ViewConfigTab();
                             DownloadParametersFromDevice();

@@ -7,18 +7,12 @@ using System.Drawing.Drawing2D;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using ModbusKonfigurator.Brasatra;
 using HartFrameLib;
 using HartUniversalCommandsLib;
 using CommonsLib;
 using Microsoft.Win32;
 using ModbusCommandsLib;
 using ModbusKonfigurator;
-using ModbusKonfigurator.APR_2000;
-using ModbusKonfigurator.SMART4;
-using ModbusSerialPort;
-using ModbusKonfigurator.MODBUS;
-using ModbusKonfigurator.TABLE;
 
 namespace ModbusKonfigurator
 {
@@ -1124,9 +1118,9 @@ namespace ModbusKonfigurator
 
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			// With a connected device the user must confirm the close. The cast assumes the
+			// With the device in configuration mode the user must confirm the close. The cast assumes the
 			// connected device is a HartUniversalCommandDevice.
-			if (hartPresenter.Device.State == State.Connected)
+			if (hartPresenter.Device.State == State.HartMode)
 			{
 				// Devices at software revision 14 or above get a different warning text.
 				string message = ((HartUniversalCommandDevice)hartPresenter.Device).SoftwareRevision >= (byte)14 ? Strings.WarningOnClosing : Strings.WarningOnClosingOld;

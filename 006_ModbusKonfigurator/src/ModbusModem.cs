@@ -6,7 +6,7 @@ using System.Threading;
 
 namespace ModbusKonfigurator
 {
-	public class ModbusModem : SerialPort, IModem
+	public class ModbusModem : ModbusSerialInterface.SerialPort, IModem
 	{
 		private AutoResetEvent resetEvent;
 

@@ -88,10 +88,10 @@ namespace ModbusKonfigurator
             this.view = view;
             this.viewLoader = viewLoader;
             this.view.PopupViewChanged += this.ViewOnPopupViewChanged;
-            this.view.ZeroingButtonClicked += (o, e) => this.View_ActionButtonClicked(APC2000ALWMDevice.Actions.Zeroing);
-            this.view.SetWpButtonClicked += (o, e) => this.View_ActionButtonClicked(APC2000ALWMDevice.Actions.SetWP);
-            this.view.RemoveWpButtonClicked += (o, e) => this.View_ActionButtonClicked(APC2000ALWMDevice.Actions.ResetWP);
-            this.view.HotResetButtonClicked += (o, e) => this.View_ActionButtonClicked(APC2000ALWMDevice.Actions.Hotreset);
+            this.view.ZeroingButtonClicked += (o, e) => this.View_ActionButtonClicked(APC2000ALWMDevice.Actions.ZeroingPressure);
+            this.view.SetWpButtonClicked += (o, e) => this.View_ActionButtonClicked(APC2000ALWMDevice.Actions.SetWriteProtection);
+            this.view.RemoveWpButtonClicked += (o, e) => this.View_ActionButtonClicked(APC2000ALWMDevice.Actions.RemoveWriteProtection);
+            this.view.HotResetButtonClicked += (o, e) => this.View_ActionButtonClicked(APC2000ALWMDevice.Actions.HotReset);
             this.mcr = new ModbusContinueRead(this.view, this.UpdateView, this.UpdateStatus);
             Modem.PortName = Settings.Default.PortName;
             Modem.BaudRate = Settings.Default.BaudRate;
@@ -372,11 +372,11 @@ namespace ModbusKonfigurator
                 // Single reads are disabled while continuous polling runs, and all reading,
                 // switching and actions require the device to be in Modbus state. Actions also
                 // require an APC2000ALWMDevice.
-                this.view.ReadEnabled = this.Device.State == State.Modbus && !continuousRead;
-                this.view.ContinuousReadEnabled = this.Device.State == State.Modbus;
+                this.view.ReadEnabled = this.Device.State == State.ModbusMode && !continuousRead;
+                this.view.ContinuousReadEnabled = this.Device.State == State.ModbusMode;
                 this.view.WriteEnabled = false;
-                this.view.SwitchToHartEnabled = this.Device.State == State.Modbus;
-                this.view.ActionsEnabled = this.Device.State == State.Modbus && Device is APC2000ALWMDevice;
+                this.view.SwitchToHartEnabled = this.Device.State == State.ModbusMode;
+                this.view.ActionsEnabled = this.Device.State == State.ModbusMode && Device is APC2000ALWMDevice;
                 this.view.DeviceName = this.Device.ToString();
                 // The ID is zero-padded to eight digits, so 123 becomes "00000123".
                 this.view.DeviceId = this.Device.DeviceIdNumber.ToString("00000000");
@@ -446,7 +446,7 @@ namespace ModbusKonfigurator
                         hartPresenter.UpdateView();
                         // The state reached by the scan decides which tab opens and which
                         // presenter downloads parameters. Polling restarts only in Modbus state.
-                        if (Device.State == State.HART)
+                        if (Device.State == State.HartMode)
                         {
                             this.view.ViewConfigTab();
                             hartPresenter.DownloadParametersFromDevice();
@@ -560,7 +560,7 @@ namespace ModbusKonfigurator
             // The HART probe is queued before command 65, so both run in one progress dialog.
             commandTransactionList.Add((object)new HartShortCommandTransaction((IModem)Globals.HartModem, (IDevice)this.Device, (ICommandStrategy)new ProbeConfigCommand0((HartUniversalCommandDevice)this.Device, (byte)0), ModbusRes.CheckingNetwork));
             commandTransactionList.Add((object)new ModbusCommandTransaction((IModem)this.Modem, (IDevice)this.Device, (ICommandStrategy)new PC28ModbusDevice.ModbusCommand65(this.Device)));
-            if (this.viewLoader.OpenProgressDialog(commandTransactionList, ModbusRes.SwitchToConfigurationProtocol) == DialogResult.OK && this.Device.State == State.HART)
+            if (this.viewLoader.OpenProgressDialog(commandTransactionList, ModbusRes.SwitchToConfigurationProtocol) == DialogResult.OK && this.Device.State == State.HartMode)
             {
                 this.UpdateView();
                 this.view.ViewConfigTab();
