@@ -15,7 +15,7 @@ namespace Raport2
 
         public static double RoundAwayFromZero(double startValue, int digits)
         {
-            return System.Math.Round(startValue, digits);
+            return System.Math.Round(startValue, digits, MidpointRounding.AwayFromZero);
         }
     }
 }
