@@ -1,0 +1,138 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using HartUniversalCommandsLib;
+using ModbusCommandsLib;
+using ModbusKonfigurator;
+using ModbusKonfigurator.WriteProtect;
+using Xunit;
+
+public class WriteProtectTests
+{
+    class View : IEnterSecurityCodeView, IChangeSecurityCodeView
+    {
+        public string CustomerSecurityCode { get; set; } = "";
+        public string OldSecurityCode { get; set; } = "12345678";
+        public string NewSecurityCode { get; set; } = "cafe0001";
+        public string RepeatedSecurityCode { get; set; } = "CAFE0002";
+        public string[] Errors = new string[4];
+        public DialogResult Result;
+        public void Close(DialogResult result) => Result = result;
+        public event EventHandler BtnOkClicked, BtnCancelClicked, OnBtnOkClicked, OnBtnCancelClicked;
+        public void SetError(string message) => Errors[0] = message;
+        public void SetErrorOldSecurityCode(string message) => Errors[1] = message;
+        public void SetErrorNewSecurityCode(string message) => Errors[2] = message;
+        public void SetErrorRetypeNewSecurityCode(string message) => Errors[3] = message;
+        public void Ok() { BtnOkClicked?.Invoke(this, null); OnBtnOkClicked?.Invoke(this, null); }
+        public void Cancel() { BtnCancelClicked?.Invoke(this, null); OnBtnCancelClicked?.Invoke(this, null); }
+    }
+
+    [Fact]
+    public void EnteredCodeMustBeEightHexDigits()
+    {
+        var v = new View();
+        new EnterSecurityCodePresenter(v);
+        v.Ok();
+        Assert.Equal(DialogResult.None, v.Result);
+        Assert.NotEmpty(v.Errors[0]);
+        v.CustomerSecurityCode = "12ab56CF";
+        v.Ok();
+        Assert.Equal(DialogResult.OK, v.Result);
+        Assert.Equal("", v.Errors[0]);
+    }
+
+    [Fact]
+    public void DifferingRepeatIsFlaggedOnItsFieldAndCancelCloses()
+    {
+        var v = new View();
+        new ChangeSecurityCodePresenter(v);
+        v.Ok();
+        Assert.Equal(DialogResult.None, v.Result);
+        Assert.Equal(new[] { null, "", "", v.Errors[3] }, v.Errors);
+        Assert.NotEmpty(v.Errors[3]);
+        v.Cancel();
+        Assert.Equal(DialogResult.Cancel, v.Result);
+    }
+}
+
+[Collection("Device")]
+public class WriteProtectDeviceTests : IDisposable
+{
+    readonly string link = Path.Combine(Path.GetTempPath(), "wp" + Guid.NewGuid().ToString("N"));
+    readonly Process sim;
+    readonly MainForm form;
+    readonly HartPresenter hp;
+
+    public WriteProtectDeviceTests()
+    {
+        sim = Process.Start(new ProcessStartInfo("python3", $"-u {AppDomain.CurrentDomain.BaseDirectory}../../stubs/transmitter.py {link} --code 0x12345678")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+        sim.StandardOutput.ReadLine();
+        Globals.HartModem.PortName = link;
+        var loader = new WindowViewLoader();
+        loader.LoadMainView();
+        form = (MainForm)loader.LastLoadedView;
+        hp = form.HartPresenter;
+        new HartShortCommandTransaction(Globals.HartModem, hp.Device, new PC28ModbusDevice.Command0(hp.Device)).Execute();
+    }
+
+    public void Dispose()
+    {
+        sim.Kill();
+        form.Dispose();
+    }
+
+    // Runs a job as the user would answer its dialogs: types the codes into the code dialog's
+    // boxes and clicks OK; an error box is aborted and its caption returned.
+    static string Answer(Action job, params string[] codes)
+    {
+        string box = null;
+        var timer = new Timer { Interval = 200 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                if (f is EnterSecurityCodeDlg || f is ChangeSecurityCodeDlg)
+                {
+                    var boxes = f.Controls.OfType<TextBox>().ToArray();
+                    for (int i = 0; i < boxes.Length; i++)
+                        boxes[i].Text = codes[i];
+                    ((Button)f.AcceptButton).PerformClick();
+                }
+                else if (f.GetType().Name == "MessageBoxForm")
+                {
+                    box = f.Text;
+                    f.DialogResult = DialogResult.Abort;
+                }
+        };
+        timer.Start();
+        job();
+        timer.Dispose();
+        return box;
+    }
+
+    [Fact]
+    public void RightCodeSetsAndClearsProtectionWrongOneIsRefused()
+    {
+        form.WriteProtected = true;
+        Assert.Null(Answer(hp.SetWriteProtected, "12345678"));
+        Assert.Equal(1, hp.Device.WriteProtectCode);
+        form.WriteProtected = false;
+        Assert.Equal("Error", Answer(hp.SetWriteProtected, "12345679"));
+        Assert.True(form.WriteProtected);
+        form.WriteProtected = false;
+        Answer(hp.SetWriteProtected, "12345678");
+        Assert.Equal(0, hp.Device.WriteProtectCode);
+        Assert.False(form.WriteProtected);
+    }
+
+    [Fact]
+    public void ChangedCodeIsTheOneTheDeviceThenAccepts()
+    {
+        Assert.Null(Answer(hp.ChangeCustomerSecurityCode, "12345678", "cafe0001", "CAFE0001"));
+        form.WriteProtected = true;
+        Assert.Null(Answer(hp.SetWriteProtected, "CAFE0001"));
+        Assert.Equal(1, hp.Device.WriteProtectCode);
+    }
+}
