@@ -2422,6 +2422,7 @@ namespace ModbusKonfigurator
 			// 
 			resources.ApplyResources(this.saveAsToolStripMenuItem, "saveAsToolStripMenuItem");
 			this.saveAsToolStripMenuItem.Name = "saveAsToolStripMenuItem";
+			this.saveAsToolStripMenuItem.Click += new System.EventHandler(this.saveToolStripButton_Click);
 			// 
 			// toolStripSeparator2
 			// 
@@ -2518,6 +2519,7 @@ namespace ModbusKonfigurator
 			// 
 			this.readPVToolStripMenuItem.Name = "readPVToolStripMenuItem";
 			resources.ApplyResources(this.readPVToolStripMenuItem, "readPVToolStripMenuItem");
+			this.readPVToolStripMenuItem.Click += new System.EventHandler(this.button1_Click);
 			// 
 			// setPVZeroToolStripMenuItem
 			// 
