@@ -235,16 +235,8 @@ def settings(fd):  # baud, parities matching PARODD, stop bits
     return SP.get(o), 'O' if c & termios.PARODD else 'NE', 2 if c & termios.CSTOPB else 1
 
 
-def idle():  # a pty drops PARENB, and tcsetattr then fails (EINVAL) unless the speed changes: leave one unused
-    at = termios.tcgetattr(s)
-    if at[5] != termios.B50:
-        at[4] = at[5] = termios.B50
-        termios.tcsetattr(s, termios.TCSANOW, at)
-
-
 m, s = os.openpty()
 tty.setraw(s)
-idle()
 if os.path.lexists(a.link): os.unlink(a.link)
 os.symlink(os.ttyname(s), a.link)
 signal.signal(signal.SIGTERM, lambda *_: sys.exit())
@@ -260,7 +252,6 @@ try:
         if not buf: continue
         q, buf = buf, b''
         b, ps, st = settings(s)
-        idle()
         cfg = d.mode == 'config'
         if (b, st) != ((1200, 1) if cfg else (d.baud, d.stop)) or ('O' if cfg else d.par) not in ps: continue
         r = (hframe if cfg else mframe)(q)

@@ -21,8 +21,8 @@ namespace ModbusKonfigurator
             var hartPresenter = new HartPresenter(mainForm.HartView, this);
             modbusPresenter.HartPresenter = hartPresenter;
             hartPresenter.ModbusPresenter = modbusPresenter;
-            mainForm.ModbusPresenter = modbusPresenter;
             mainForm.HartPresenter = hartPresenter;
+            mainForm.ModbusPresenter = modbusPresenter;
             LastLoadedView = mainForm;
         }
 

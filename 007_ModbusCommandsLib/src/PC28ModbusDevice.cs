@@ -204,7 +204,7 @@ namespace ModbusCommandsLib
         public override string ToString()
         {
             return ((State == State.HartMode ? StringsRes.InConfigMode : StringsRes.Address + ModbusAddress.ToString())
-            + " - " + string.Format(StringsRes.DeviceIDStringFormat, deviceIdNumber));
+            + " - " + string.Format(StringsRes.DeviceIDStringFormat, deviceIdNumber, FinalAssemblyNumber));
         }
 
         public byte ModbusAddress

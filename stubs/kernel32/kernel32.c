@@ -126,7 +126,8 @@ int SetCommState(intptr_t h, const DCB *d)
     t.c_cflag &= ~(CSIZE | PARENB | PARODD | CMSPAR | CSTOPB | CRTSCTS);
     t.c_cflag |= CLOCAL | CREAD | sizes[d->ByteSize - 5] | parities[d->Parity] | (d->StopBits ? CSTOPB : 0);
     cfsetspeed(&t, bauds[b].sp);
-    return tcsetattr(h, TCSANOW, &t) ? fail(errno) : 1;
+    /* TCSETS directly: glibc's tcsetattr reports EINVAL where a pseudo-terminal drops PARENB */
+    return ioctl(h, TCSETS, &t) ? fail(errno) : 1;
 }
 
 int GetCommTimeouts(intptr_t h, COMMTIMEOUTS *c) { *c = tmo[h]; return 1; }

@@ -73,7 +73,7 @@ namespace HartUniversalCommandsLib
 
         public override string ToString()
         {
-            return String.Format(StringRes.DeviceIDStringFormat, deviceIdNumber);
+            return String.Format(StringRes.DeviceIDStringFormat, manufacturerIdCode.ToString("X2"), deviceIdNumber.ToString("X6"));
         }
 
         #region Properties for IDevice interface
