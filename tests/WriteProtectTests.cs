@@ -1,9 +1,6 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using HartUniversalCommandsLib;
 using ModbusCommandsLib;
 using ModbusKonfigurator;
 using ModbusKonfigurator.WriteProtect;
@@ -60,31 +57,24 @@ public class WriteProtectTests
 [Collection("Device")]
 public class WriteProtectDeviceTests : IDisposable
 {
-    readonly string link = Path.Combine(Path.GetTempPath(), "wp" + Guid.NewGuid().ToString("N"));
-    readonly Process sim;
+    readonly Transmitter tx = new Transmitter("--mode config --code 0x12345678");
     readonly MainForm form;
-    readonly HartPresenter hp;
 
     public WriteProtectDeviceTests()
     {
-        sim = Process.Start(new ProcessStartInfo("python3", $"-u {AppDomain.CurrentDomain.BaseDirectory}../../stubs/transmitter.py {link} --code 0x12345678")
-            { UseShellExecute = false, RedirectStandardOutput = true });
-        sim.StandardOutput.ReadLine();
-        Globals.HartModem.PortName = link;
-        var loader = new WindowViewLoader();
-        loader.LoadMainView();
-        form = (MainForm)loader.LastLoadedView;
-        hp = form.HartPresenter;
-        new HartShortCommandTransaction(Globals.HartModem, hp.Device, new PC28ModbusDevice.Command0(hp.Device)).Execute();
+        Globals.Device = new PC28ModbusDevice();
+        Globals.DevicesWithModems = new DeviceWithModem[0];
+        form = Ui.LoadMainView();
+        form.HartPresenter.DownloadParametersFromDevice();
     }
 
     public void Dispose()
     {
-        sim.Kill();
         form.Dispose();
+        tx.Dispose();
     }
 
-    // Runs a job as the user would answer its dialogs: types the codes into the code dialog's
+    // Runs a job answering its dialogs as a user would: types the codes into the code dialog's
     // boxes and clicks OK; an error box is aborted and its caption returned.
     static string Answer(Action job, params string[] codes)
     {
@@ -100,7 +90,7 @@ public class WriteProtectDeviceTests : IDisposable
                         boxes[i].Text = codes[i];
                     ((Button)f.AcceptButton).PerformClick();
                 }
-                else if (f.GetType().Name == "MessageBoxForm")
+                else if (f.GetType().Name.Contains("MessageBox"))
                 {
                     box = f.Text;
                     f.DialogResult = DialogResult.Abort;
@@ -116,23 +106,23 @@ public class WriteProtectDeviceTests : IDisposable
     public void RightCodeSetsAndClearsProtectionWrongOneIsRefused()
     {
         form.WriteProtected = true;
-        Assert.Null(Answer(hp.SetWriteProtected, "12345678"));
-        Assert.Equal(1, hp.Device.WriteProtectCode);
+        Assert.Null(Answer(form.HartPresenter.SetWriteProtected, "12345678"));
+        Assert.Equal(1, form.HartPresenter.Device.WriteProtectCode);
         form.WriteProtected = false;
-        Assert.Equal("Error", Answer(hp.SetWriteProtected, "12345679"));
+        Assert.Equal("Error", Answer(form.HartPresenter.SetWriteProtected, "12345679"));
         Assert.True(form.WriteProtected);
         form.WriteProtected = false;
-        Answer(hp.SetWriteProtected, "12345678");
-        Assert.Equal(0, hp.Device.WriteProtectCode);
+        Answer(form.HartPresenter.SetWriteProtected, "12345678");
+        Assert.Equal(0, form.HartPresenter.Device.WriteProtectCode);
         Assert.False(form.WriteProtected);
     }
 
     [Fact]
     public void ChangedCodeIsTheOneTheDeviceThenAccepts()
     {
-        Assert.Null(Answer(hp.ChangeCustomerSecurityCode, "12345678", "cafe0001", "CAFE0001"));
+        Assert.Null(Answer(form.HartPresenter.ChangeCustomerSecurityCode, "12345678", "cafe0001", "CAFE0001"));
         form.WriteProtected = true;
-        Assert.Null(Answer(hp.SetWriteProtected, "CAFE0001"));
-        Assert.Equal(1, hp.Device.WriteProtectCode);
+        Assert.Null(Answer(form.HartPresenter.SetWriteProtected, "CAFE0001"));
+        Assert.Equal(1, form.HartPresenter.Device.WriteProtectCode);
     }
 }
