@@ -1,17 +1,85 @@
-// SKELETON: replaced in issue 10
+using System;
+using System.Drawing;
 using System.IO.Ports;
+using System.Linq;
 using System.Windows.Forms;
+using ConvertersLib;
+using ModbusKonfigurator.Properties;
+
 namespace ModbusKonfigurator
 {
+    /// <summary>
+    /// The port settings. The port box is editable, so a device path can be typed; the lists show
+    /// the descriptions of Hart.Parity and Hart.StopBits in the order of the arrays below.
+    /// </summary>
     public class SettingsDialog : Form, SettingsView
     {
-        public string PortName { set { } }
-        public int BaudRate { set { } }
-        public Parity Parity { set { } }
-        public StopBits StopBits { set { } }
-        public bool StopBitsEnabled { set { } }
-        public bool ParityEnabled { set { } }
-        public bool BaudRateEnabled { set { } }
-        public bool PortDefaultSettings { set { } }
+        private static readonly Parity[] parities = { Parity.None, Parity.Odd, Parity.Even };
+        private static readonly StopBits[] stopBitsList = { StopBits.One, StopBits.Two };
+        internal readonly ComboBox PortBox = new ComboBox { Location = new Point(100, 12), Width = 160 };
+        internal readonly ComboBox BaudBox = new ComboBox { Location = new Point(100, 40), Width = 160, DropDownStyle = ComboBoxStyle.DropDownList };
+        internal readonly ComboBox ParityBox = new ComboBox { Location = new Point(100, 68), Width = 160, DropDownStyle = ComboBoxStyle.DropDownList };
+        internal readonly ComboBox StopBitsBox = new ComboBox { Location = new Point(100, 96), Width = 160, DropDownStyle = ComboBoxStyle.DropDownList };
+        internal readonly CheckBox DefaultBox = new CheckBox { Text = "Default settings (9600, Even, 1)", Location = new Point(12, 124), Width = 248 };
+        internal readonly Button OkButton = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(104, 156) };
+
+        public SettingsDialog()
+        {
+            Text = "Settings";
+            ClientSize = new Size(272, 191);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterParent;
+            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
+            PortBox.Items.AddRange(SerialPort.GetPortNames().Union(new[] { Settings.Default.PortName }).ToArray());
+            BaudBox.Items.AddRange(new[] { "1200", "2400", "4800", "9600", "19200", "28800", "38400", "57600", "115200" });
+            ParityBox.Items.AddRange(parities.Select(p => ((Hart.Parity)(byte)p).GetDescription()).ToArray());
+            StopBitsBox.Items.AddRange(stopBitsList.Select(s => ((Hart.StopBits)(byte)s).GetDescription()).ToArray());
+            var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(185, 156) };
+            AcceptButton = OkButton;
+            CancelButton = cancel;
+            string[] labels = { "Port", "Baud rate", "Parity", "Stop bits" };
+            for (int i = 0; i < labels.Length; i++)
+                Controls.Add(new Label { Text = labels[i], Location = new Point(12, 15 + 28 * i), AutoSize = true });
+            Controls.AddRange(new Control[] { PortBox, BaudBox, ParityBox, StopBitsBox, DefaultBox, OkButton, cancel });
+            DefaultBox.CheckedChanged += (s, e) => UpdateEnabled();
+            ParityBox.SelectedIndexChanged += (s, e) => UpdateEnabled();
+        }
+
+        /// <summary>
+        /// The default settings are 9600 baud, even parity and one stop bit, and lock the three
+        /// lists. Any parity bit goes with one stop bit, as on the configuration tab.
+        /// </summary>
+        private void UpdateEnabled()
+        {
+            if (PortDefaultSettings)
+            {
+                BaudRate = 9600;
+                Parity = Parity.Even;
+            }
+            BaudRateEnabled = ParityEnabled = !PortDefaultSettings;
+            StopBitsEnabled = !PortDefaultSettings && Parity == Parity.None;
+            if (Parity != Parity.None)
+                StopBits = StopBits.One;
+        }
+
+        public string PortName { get => PortBox.Text; set => PortBox.Text = value; }
+
+        public int BaudRate
+        {
+            get => int.Parse((string)BaudBox.SelectedItem);
+            set
+            {
+                if (!BaudBox.Items.Contains(value.ToString()))
+                    BaudBox.Items.Add(value.ToString());
+                BaudBox.SelectedItem = value.ToString();
+            }
+        }
+
+        public Parity Parity { get => parities[ParityBox.SelectedIndex]; set => ParityBox.SelectedIndex = Array.IndexOf(parities, value); }
+        public StopBits StopBits { get => stopBitsList[StopBitsBox.SelectedIndex]; set => StopBitsBox.SelectedIndex = Array.IndexOf(stopBitsList, value); }
+        public bool StopBitsEnabled { set => StopBitsBox.Enabled = value; }
+        public bool ParityEnabled { set => ParityBox.Enabled = value; }
+        public bool BaudRateEnabled { set => BaudBox.Enabled = value; }
+        public bool PortDefaultSettings { get => DefaultBox.Checked; set => DefaultBox.Checked = value; }
     }
 }

@@ -33,8 +33,24 @@ namespace ModbusKonfigurator
 
         public void LoadSettingsView()
         {
+            // The dialog shows the Modbus modem; the HART modem's line settings are fixed, so OK
+            // gives it only the port name. The choice is saved for the next start.
+            var modem = Globals.ModbusModem;
             using (var dlg = new SettingsDialog())
-                dlg.ShowDialog(mainForm);
+            {
+                dlg.PortName = modem.PortName;
+                dlg.BaudRate = modem.BaudRate;
+                dlg.Parity = modem.Parity;
+                dlg.StopBits = modem.StopBits;
+                dlg.PortDefaultSettings = modem.BaudRate == 9600 && modem.Parity == System.IO.Ports.Parity.Even && modem.StopBits == System.IO.Ports.StopBits.One;
+                if (dlg.ShowDialog(mainForm) != DialogResult.OK)
+                    return;
+                Globals.HartModem.PortName = modem.PortName = Properties.Settings.Default.PortName = dlg.PortName;
+                Properties.Settings.Default.BaudRate = modem.BaudRate = dlg.BaudRate;
+                Properties.Settings.Default.Parity = modem.Parity = dlg.Parity;
+                Properties.Settings.Default.StopBits = modem.StopBits = dlg.StopBits;
+                Properties.Settings.Default.Save();
+            }
         }
 
         public DialogResult OpenProgressDialog(IList transactions, string title)
