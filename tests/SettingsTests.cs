@@ -18,12 +18,7 @@ public class SettingsTests : IDisposable
     static object[] Saved() => new object[] { Settings.Default.PortName, Settings.Default.BaudRate, Settings.Default.Parity, Settings.Default.StopBits };
     static object[] Line(IModem m) => new object[] { m.PortName, m.BaudRate, m.Parity, m.StopBits };
 
-    static MainForm Main()
-    {
-        var loader = new WindowViewLoader();
-        loader.LoadMainView();
-        return (MainForm)loader.LastLoadedView;
-    }
+    public SettingsTests() => Globals.DevicesWithModems = new DeviceWithModem[0];
 
     // Acts as the user on the first shown form of type T once a modal loop runs.
     static void When<T>(Action<T> act, Func<T, bool> pick = null) where T : Form
@@ -55,7 +50,7 @@ public class SettingsTests : IDisposable
         Settings.Default.BaudRate = 9600;
         Settings.Default.Parity = Parity.Even;
         Settings.Default.StopBits = StopBits.One;
-        var form = Main();
+        var form = Ui.LoadMainView();
         When<SettingsDialog>(d => { d.PortBox.Text = "/tmp/ttyNO"; d.CancelButton.PerformClick(); });
         form.HartPresenter.SettingsActionInvoked();
         Assert.Equal(new[] { saved[0], 9600, Parity.Even, StopBits.One }, Line(Globals.ModbusModem));
@@ -83,7 +78,7 @@ public class SettingsTests : IDisposable
     [Fact]
     public void PortThatDoesNotOpenIsReportedByTheJob()
     {
-        var form = Main();
+        var form = Ui.LoadMainView();
         Globals.ModbusModem.PortName = "/tmp/ttyNONE";
         string text = null, caption = null;
         When<Form>(f =>
