@@ -14,11 +14,17 @@ using Xunit;
 [Collection("Device")]
 public class SettingsTests : IDisposable
 {
-    readonly object[] saved = Saved();
+    readonly object[] saved;
     static object[] Saved() => new object[] { Settings.Default.PortName, Settings.Default.BaudRate, Settings.Default.Parity, Settings.Default.StopBits };
     static object[] Line(IModem m) => new object[] { m.PortName, m.BaudRate, m.Parity, m.StopBits };
 
-    public SettingsTests() => Globals.DevicesWithModems = new DeviceWithModem[0];
+    // Dispose puts back what was saved on disk.
+    public SettingsTests()
+    {
+        Settings.Default.Reload();
+        saved = Saved();
+        Globals.DevicesWithModems = new DeviceWithModem[0];
+    }
 
     // Acts as the user on the first shown form of type T once a modal loop runs.
     static void When<T>(Action<T> act, Func<T, bool> pick = null) where T : Form
