@@ -57,15 +57,24 @@ public class WriteProtectTests
 [Collection("Device")]
 public class WriteProtectDeviceTests : IDisposable
 {
-    readonly Transmitter tx = new Transmitter("--mode config --code 0x12345678");
+    readonly Transmitter tx;
     readonly MainForm form;
 
     public WriteProtectDeviceTests()
     {
         Globals.Device = new PC28ModbusDevice();
         Globals.DevicesWithModems = new DeviceWithModem[0];
-        form = Ui.LoadMainView();
-        form.HartPresenter.DownloadParametersFromDevice();
+        tx = new Transmitter("--mode config --code 0x12345678");
+        try
+        {
+            form = Ui.LoadMainView();
+            form.HartPresenter.DownloadParametersFromDevice();
+        }
+        catch
+        {
+            tx.Dispose();
+            throw;
+        }
     }
 
     public void Dispose()
