@@ -26,8 +26,14 @@ public sealed class Transmitter : IDisposable
         process.Start();
         process.BeginOutputReadLine();
         started.WaitOne(5000);
+        Globals.DevicesWithModems = new List<DeviceWithModem>();
         Globals.HartModem.PortName = Globals.ModbusModem.PortName = Link;
         ModbusKonfigurator.Properties.Settings.Default.PortName = Link;
+    }
+
+    public bool Answered(string request)
+    {
+        lock (Requests) return Requests.Any(r => r != null && r.Contains(request));
     }
 
     public string[] Take()
@@ -35,30 +41,46 @@ public sealed class Transmitter : IDisposable
         lock (Requests) { var taken = Requests.ToArray(); Requests.Clear(); return taken; }
     }
 
+    /// <summary>
+    /// The device stops answering; its link stays.
+    /// </summary>
+    public void Pause() => Process.Start("kill", "-STOP " + process.Id).WaitForExit();
+
     public void Dispose()
     {
-        process.Kill();
+        if (!process.HasExited)
+            process.Kill();
         process.WaitForExit();
+        File.Delete(Link);
     }
 }
 
 public static class Ui
 {
     /// <summary>
-    /// Answers each message box or dialog that opens on this thread until the returned timer is
-    /// disposed, as a user would, with the given result.
+    /// Answers each message box (or, by the given test, dialog) that opens on this thread until
+    /// disposed, as a user would, with the given result; Count tells how many it answered.
     /// </summary>
-    public static IDisposable Answer(DialogResult result, Func<Form, bool> which = null)
+    public sealed class Answer : IDisposable
     {
-        var timer = new System.Windows.Forms.Timer { Interval = 200 };
-        timer.Tick += (s, e) =>
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+        public int Count;
+
+        public Answer(DialogResult result, Func<Form, bool> which = null)
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                if (form.Modal && (which ?? (f => f.GetType().Name.Contains("MessageBox")))(form))
-                    form.DialogResult = result;
-        };
-        timer.Start();
-        return timer;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    if (form.Modal && (which ?? (f => f.GetType().Name.Contains("MessageBox")))(form))
+                    {
+                        form.DialogResult = result;
+                        Count++;
+                    }
+            };
+            timer.Start();
+        }
+
+        public void Dispose() => timer.Dispose();
     }
 
     public static MainForm LoadMainView()
@@ -68,5 +90,14 @@ public static class Ui
         loader.LastLoadedView.Show();
         Application.DoEvents();
         return (MainForm)loader.LastLoadedView;
+    }
+
+    /// <summary>
+    /// Closes the window as the user does, confirming when it asks.
+    /// </summary>
+    public static void Close(MainForm form)
+    {
+        using (new Answer(DialogResult.Yes))
+            form.Close();
     }
 }

@@ -41,7 +41,7 @@ public class HartTabTests
             Assert.False(Field<ToolStripButton>(form, "toolStripButton2").Enabled);
             form.BusAddress = "1";
             Assert.True(Field<ToolStripButton>(form, "toolStripButton2").Enabled);
-            using (Ui.Answer(DialogResult.Yes))
+            using (new Ui.Answer(DialogResult.Yes))
                 form.HartPresenter.UploadParametersToDevice();
 
             PC28ModbusDevice device = SelectNewDevice();
@@ -55,7 +55,7 @@ public class HartTabTests
             Assert.Equal(State.ModbusMode, device.State);
             Assert.IsType<ModbusModem>(Globals.DevicesWithModems[0].Modem);
             form.ModbusPresenter.ContinueRead = false;
-            form.Dispose();
+            Ui.Close(form);
         }
     }
 }
