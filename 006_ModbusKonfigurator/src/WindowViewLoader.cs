@@ -69,17 +69,34 @@ namespace ModbusKonfigurator
 
         public DialogResult OpenCalibrationDialog(string title)
         {
-            throw new System.NotImplementedException();
+            using (var dlg = new Calibration.CalibrationDialog { Text = title })
+            {
+                var presenter = new Calibration.CalibrationPresenter(dlg, this);
+                dlg.Shown += (s, e) => presenter.Read();
+                return dlg.ShowDialog(mainForm);
+            }
         }
 
         public DialogResult OpenDacCalibrationDialog(string title)
         {
-            throw new System.NotImplementedException();
+            using (var dlg = new DAC_Calibration.CalibrationDialog(true) { Text = title })
+            {
+                var presenter = new DAC_Calibration.CalibrationPresenter(dlg, this);
+                var result = dlg.ShowDialog(mainForm);
+                presenter.Leave();
+                return result;
+            }
         }
 
         public DialogResult OpenFixedCurrentModeDialog()
         {
-            throw new System.NotImplementedException();
+            using (var dlg = new DAC_Calibration.CalibrationDialog(false) { Text = "Fixed current mode" })
+            {
+                var presenter = new DAC_Calibration.CalibrationPresenter(dlg, this);
+                var result = dlg.ShowDialog(mainForm);
+                presenter.Leave();
+                return result;
+            }
         }
 
         public IPopupView OpenPopupView()
