@@ -58,7 +58,7 @@ public class CalibrationTests : IDisposable
     {
         var shown = new HashSet<string>();
         using (var view = new Dac.CalibrationDialog(false) { CurrentValue = "4,x" })
-        using (Ui.Answer(DialogResult.OK, f => shown.Add(f.Text) || true))
+        using (new Ui.Answer(DialogResult.OK, f => shown.Add(f.Text) || true))
             new Dac.CalibrationPresenter(view, new WindowViewLoader()).SetCurrent();
         Assert.Equal(new[] { Strings.Error }, shown);
         Assert.DoesNotContain(tx.Take(), line => line.Contains("cmd 40"));
