@@ -65,16 +65,9 @@ namespace ModbusKonfigurator
 
 		private string ReadElement(ParamNames paramNames)
 		{
-			xml.ReadStartElement(paramNames.ToString());
-			// Text content is read and its end tag consumed. An element with no text value yields
-			// an empty string.
-			if (xml.HasValue)
-			{
-				var value = xml.ReadString();
-				xml.ReadEndElement();
-				return value;
-			}
-			return "";
+			// Text content is read and its end tag consumed. An element with no text value, written
+			// as <Name></Name> or <Name />, yields an empty string.
+			return xml.ReadElementString(paramNames.ToString());
 		}
 
 		private bool ReadBool(ParamNames paramNames)
