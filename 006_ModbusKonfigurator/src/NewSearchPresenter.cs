@@ -24,7 +24,7 @@ namespace ModbusKonfigurator
 		private readonly IList<DeviceWithModem> _devicesWithModems = new List<DeviceWithModem>(Globals.DevicesWithModems); // copy
 		private readonly NewSearchView _view;
 		private IList _commands;
-		private delegate DialogResult MessageBoxInvoker(SearchView owner, string message, string caption, MessageBoxButtons buttons, MessageBoxIcon icon);
+		private delegate DialogResult MessageBoxInvoker(NewSearchView owner, string message, string caption, MessageBoxButtons buttons, MessageBoxIcon icon);
 		private int selectedDeviceIndex = -1;
 		private int maxRepetitionAfterNoResponseError = 3;
 		private int maxRepetitonAfterException = 3;

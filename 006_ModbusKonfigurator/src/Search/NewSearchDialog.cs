@@ -1,28 +1,47 @@
-// SKELETON: replaced in issue 7
 using System;
+using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+
 namespace ModbusKonfigurator
 {
-    public class NewSearchDialog : Form, NewSearchView
-    {
-        public event EventHandler StartSearch;
-        public ISearchPresenter Presenter { get; set; }
-        public bool OkButtonEnabled { get; set; }
-        public bool ScanButtonEnabled { get; set; }
-        public string[] BaudRates { set { } }
-        public string[] Parities { set { } }
-        public string[] CheckedBaudRates { get; set; }
-        public string[] CheckedParities { get; set; }
-        public void AddDevice(string name) => throw new NotImplementedException();
-        public void ClearDeviceList() => throw new NotImplementedException();
-        public void Begin(int minimum, int maximum) => throw new NotImplementedException();
-        public void Begin() => throw new NotImplementedException();
-        public void SetRange(int minimum, int maximum) => throw new NotImplementedException();
-        public void SetText(string text) => throw new NotImplementedException();
-        public void StepTo(int val) => throw new NotImplementedException();
-        public void Increment(int val) => throw new NotImplementedException();
-        public bool IsAborting => throw new NotImplementedException();
-        public void End() => throw new NotImplementedException();
-        public void End(DialogResult dialogResult) => throw new NotImplementedException();
-    }
+	/// <summary>
+	/// Scans the checked baud rates and parities.
+	/// </summary>
+	public class NewSearchDialog : SearchDialogBase, NewSearchView
+	{
+		private readonly CheckedListBox baudRates = new CheckedListBox { CheckOnClick = true, Location = new Point(12, 32), Size = new Size(174, 154) };
+		private readonly CheckedListBox parities = new CheckedListBox { CheckOnClick = true, Location = new Point(198, 32), Size = new Size(174, 154) };
+
+		public NewSearchDialog() : base(196)
+		{
+			Controls.AddRange(new Control[]
+			{
+				new Label { Text = "Baud rates", Location = new Point(12, 12), Width = 174 }, baudRates,
+				new Label { Text = "Parities", Location = new Point(198, 12), Width = 174 }, parities
+			});
+		}
+
+		public string[] BaudRates { set => baudRates.Items.AddRange(value); }
+
+		public string[] Parities { set => parities.Items.AddRange(value); }
+
+		public string[] CheckedBaudRates
+		{
+			get => baudRates.CheckedItems.Cast<string>().ToArray();
+			set => Check(baudRates, value);
+		}
+
+		public string[] CheckedParities
+		{
+			get => parities.CheckedItems.Cast<string>().ToArray();
+			set => Check(parities, value);
+		}
+
+		private static void Check(CheckedListBox list, string[] items)
+		{
+			for (int i = 0; i < list.Items.Count; i++)
+				list.SetItemChecked(i, Array.IndexOf(items, list.Items[i]) >= 0);
+		}
+	}
 }

@@ -1,27 +1,39 @@
-// SKELETON: replaced in issue 7
-using System;
+using System.Drawing;
 using System.Windows.Forms;
+
 namespace ModbusKonfigurator
 {
-    public class SearchDialog : Form, SearchView
-    {
-        public event EventHandler StartSearch;
-        public ISearchPresenter Presenter { get; set; }
-        public bool UseRegister3ToDetectDevice => throw new NotImplementedException();
-        public bool OkButtonEnabled { get; set; }
-        public bool ScanButtonEnabled { get; set; }
-        public int FromAddress { get; set; }
-        public int ToAddress { get; set; }
-        public void AddDevice(string name) => throw new NotImplementedException();
-        public void ClearDeviceList() => throw new NotImplementedException();
-        public void Begin(int minimum, int maximum) => throw new NotImplementedException();
-        public void Begin() => throw new NotImplementedException();
-        public void SetRange(int minimum, int maximum) => throw new NotImplementedException();
-        public void SetText(string text) => throw new NotImplementedException();
-        public void StepTo(int val) => throw new NotImplementedException();
-        public void Increment(int val) => throw new NotImplementedException();
-        public bool IsAborting => throw new NotImplementedException();
-        public void End() => throw new NotImplementedException();
-        public void End(DialogResult dialogResult) => throw new NotImplementedException();
-    }
+	/// <summary>
+	/// Scans an address range; the range fields are not used when the dialog is opened over a
+	/// given list of probes.
+	/// </summary>
+	public class SearchDialog : SearchDialogBase, SearchView
+	{
+		private readonly NumericUpDown fromAddress = new NumericUpDown { Location = new Point(60, 12), Width = 60, Maximum = 255 };
+		private readonly NumericUpDown toAddress = new NumericUpDown { Location = new Point(180, 12), Width = 60, Maximum = 255 };
+		private readonly CheckBox register3 = new CheckBox { Text = "Use register 3 to detect the device", Location = new Point(12, 40), Width = 360 };
+
+		public SearchDialog() : base(72)
+		{
+			Controls.AddRange(new Control[]
+			{
+				new Label { Text = "From", Location = new Point(12, 14), Width = 45 }, fromAddress,
+				new Label { Text = "To", Location = new Point(140, 14), Width = 35 }, toAddress, register3
+			});
+		}
+
+		public bool UseRegister3ToDetectDevice => register3.Checked;
+
+		public int FromAddress
+		{
+			get => (int)fromAddress.Value;
+			set => fromAddress.Value = value;
+		}
+
+		public int ToAddress
+		{
+			get => (int)toAddress.Value;
+			set => toAddress.Value = value;
+		}
+	}
 }
