@@ -10,15 +10,15 @@ namespace ModbusKonfigurator
 	/// </summary>
 	public class NewSearchDialog : SearchDialogBase, NewSearchView
 	{
-		private readonly CheckedListBox baudRates = new CheckedListBox { CheckOnClick = true, Location = new Point(12, 32), Size = new Size(174, 154) };
-		private readonly CheckedListBox parities = new CheckedListBox { CheckOnClick = true, Location = new Point(198, 32), Size = new Size(174, 154) };
+		private readonly CheckedListBox baudRates = new CheckedListBox { CheckOnClick = true, Location = new Point(12, 32), Size = new Size(222, 154) };
+		private readonly CheckedListBox parities = new CheckedListBox { CheckOnClick = true, Location = new Point(246, 32), Size = new Size(222, 154) };
 
 		public NewSearchDialog() : base(196)
 		{
 			Controls.AddRange(new Control[]
 			{
-				new Label { Text = "Baud rates", Location = new Point(12, 12), Width = 174 }, baudRates,
-				new Label { Text = "Parities", Location = new Point(198, 12), Width = 174 }, parities
+				new Label { Text = "Baud rates", Location = new Point(12, 12), Width = 222 }, baudRates,
+				new Label { Text = "Parities", Location = new Point(246, 12), Width = 222 }, parities
 			});
 		}
 

@@ -26,13 +26,13 @@ namespace ModbusKonfigurator
 		/// <param name="top">Height of the options the dialog puts above the device list.</param>
 		protected SearchDialogBase(int top)
 		{
-			deviceList.SetBounds(12, top, 360, 121);
-			label.SetBounds(12, top + 127, 360, 20);
-			progressBar.SetBounds(12, top + 150, 360, 20);
-			scanButton.SetBounds(135, top + 180, 75, 23);
-			okButton.SetBounds(216, top + 180, 75, 23);
-			cancelButton.SetBounds(297, top + 180, 75, 23);
-			ClientSize = new Size(384, top + 215);
+			deviceList.SetBounds(12, top, 456, 121);
+			label.SetBounds(12, top + 127, 456, 20);
+			progressBar.SetBounds(12, top + 150, 456, 20);
+			scanButton.SetBounds(231, top + 180, 75, 23);
+			okButton.SetBounds(312, top + 180, 75, 23);
+			cancelButton.SetBounds(393, top + 180, 75, 23);
+			ClientSize = new Size(480, top + 215);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			StartPosition = FormStartPosition.CenterParent;
 			MaximizeBox = MinimizeBox = ShowInTaskbar = false;
@@ -84,7 +84,14 @@ namespace ModbusKonfigurator
 
 		public void AddDevice(string name) => Ui(() => deviceList.Items.Add(name));
 
-		public void ClearDeviceList() => Ui(() => deviceList.Items.Clear());
+		/// <summary>
+		/// The selection is taken away first, so the presenter hears of it as it would on Windows.
+		/// </summary>
+		public void ClearDeviceList() => Ui(() =>
+		{
+			deviceList.SelectedIndex = -1;
+			deviceList.Items.Clear();
+		});
 
 		public void Begin(int minimum, int maximum) => SetRange(minimum, maximum);
 
