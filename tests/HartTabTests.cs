@@ -30,6 +30,7 @@ public class HartTabTests
             form.HartPresenter.DownloadParametersFromDevice();
             Assert.Equal("PT-SIM", form.Tag);
             Assert.Equal("100", form.UpperRangeValue);
+            Assert.False(Field<ToolStripButton>(form, "toolStripButton2").Enabled);
 
             form.Tag = "EDITED";
             form.UnitCode = "bar";

@@ -191,7 +191,7 @@ namespace ModbusKonfigurator {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Mod.XML files (*.Modx)|*.Modx|All files (*.*)|*.*|.
+        ///   Looks up a localized string similar to Mod.XML files (*.Modx)|*.Modx|All files (*.*)|*.*.
         /// </summary>
         internal static string XMLFileFilter {
             get {
