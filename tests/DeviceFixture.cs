@@ -27,7 +27,9 @@ public sealed class Transmitter : IDisposable
         process.BeginOutputReadLine();
         started.WaitOne(5000);
         Globals.DevicesWithModems = new List<DeviceWithModem>();
+        Globals.ModemAccessEvent.WaitOne(); // a continuous read stopped by another test may still be in its last exchange
         Globals.HartModem.PortName = Globals.ModbusModem.PortName = Link;
+        Globals.ModemAccessEvent.Set();
         ModbusKonfigurator.Properties.Settings.Default.PortName = Link;
     }
 

@@ -21,9 +21,7 @@ public class UserTableTests : IDisposable
 
     public UserTableTests()
     {
-        Globals.ModemAccessEvent.WaitOne(); // a continuous read stopped by another test may still be in its last exchange
         tx = new Transmitter();
-        Globals.ModemAccessEvent.Set();
         var device = new PC28ModbusDevice();
         Globals.Device = device;
         new HartShortCommandTransaction(Globals.HartModem, device, new PC28ModbusDevice.Command0(device)).Execute();
