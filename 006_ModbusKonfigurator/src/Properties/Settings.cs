@@ -11,6 +11,16 @@ namespace ModbusKonfigurator.Properties
     {
         public static Settings Default { get; } = (Settings)Synchronized(new Settings());
 
+        /// <summary>
+        /// Every setting is set before saving: mono writes one that was never set as empty.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsProperty property in Properties)
+                this[property.Name] = this[property.Name];
+            base.Save();
+        }
+
         [UserScopedSetting, DefaultSettingValue("")]
         public string Language { get => (string)this["Language"]; set => this["Language"] = value; }
 
