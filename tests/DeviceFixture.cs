@@ -101,5 +101,7 @@ public static class Ui
     {
         using (new Answer(DialogResult.Yes))
             form.Close();
+        Globals.ModemAccessEvent.WaitOne(); // the stopped reading's last exchange is over
+        Globals.ModemAccessEvent.Set();
     }
 }

@@ -55,6 +55,8 @@ public class HartTabTests
             form.HartPresenter.SwitchToModbus();
             Assert.Equal(State.ModbusMode, device.State);
             Assert.IsType<ModbusModem>(Globals.DevicesWithModems[0].Modem);
+            while (!form.ModbusPresenter.ContinueRead) // reading starts once the product name is read
+                Application.DoEvents();
             form.ModbusPresenter.ContinueRead = false;
             Ui.Close(form);
         }

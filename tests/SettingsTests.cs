@@ -72,7 +72,7 @@ public class SettingsTests : IDisposable
             d.OkButton.PerformClick();
         });
         form.HartPresenter.SettingsActionInvoked();
-        form.Dispose();
+        Ui.Close(form);
         Settings.Default.Reload();
         var chosen = new object[] { "/tmp/ttyST", 19200, Parity.None, StopBits.Two };
         Assert.True(locked);
@@ -94,7 +94,7 @@ public class SettingsTests : IDisposable
             f.DialogResult = DialogResult.Abort;
         }, f => f.GetType().Name == "MessageBoxForm");
         form.ModbusPresenter.DownloadParametersFromDevice();
-        form.Dispose();
+        Ui.Close(form);
         Assert.Equal("The system cannot find the file specified.", text);
         Assert.Equal("Exception in ModbusSerialInterface", caption);
     }

@@ -70,7 +70,7 @@ public class WriteProtectDeviceTests : IDisposable
 
     public void Dispose()
     {
-        form.Dispose();
+        Ui.Close(form);
         tx.Dispose();
     }
 
