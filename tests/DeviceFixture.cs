@@ -20,11 +20,12 @@ public sealed class Transmitter : IDisposable
     public Transmitter(string options = "--mode config")
     {
         string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "stubs", "transmitter.py");
-        process = new Process { StartInfo = new ProcessStartInfo("python3", $"\"{script}\" {Link} {options}") { UseShellExecute = false, RedirectStandardOutput = true } };
+        process = new Process { StartInfo = new ProcessStartInfo("python3", $"\"{script}\" {Link} {options}") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true } };
         var started = new ManualResetEvent(false);
         process.OutputDataReceived += (s, e) => { lock (Requests) Requests.Add(e.Data); started.Set(); };
         process.Start();
         process.BeginOutputReadLine();
+        process.BeginErrorReadLine();
         started.WaitOne(5000);
         Globals.DevicesWithModems = new List<DeviceWithModem>();
         Globals.ModemAccessEvent.WaitOne(); // a continuous read stopped by another test may still be in its last exchange
