@@ -20,14 +20,23 @@ public sealed class Transmitter : IDisposable
     public Transmitter(string options = "--mode config")
     {
         string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "stubs", "transmitter.py");
-        process = new Process { StartInfo = new ProcessStartInfo("python3", $"\"{script}\" {Link} {options}") { UseShellExecute = false, RedirectStandardOutput = true } };
+        process = new Process { StartInfo = new ProcessStartInfo("python3", $"\"{script}\" {Link} {options}") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true } };
         var started = new ManualResetEvent(false);
         process.OutputDataReceived += (s, e) => { lock (Requests) Requests.Add(e.Data); started.Set(); };
         process.Start();
         process.BeginOutputReadLine();
+        process.BeginErrorReadLine();
         started.WaitOne(5000);
+        Globals.DevicesWithModems = new List<DeviceWithModem>();
+        Globals.ModemAccessEvent.WaitOne(); // a continuous read stopped by another test may still be in its last exchange
         Globals.HartModem.PortName = Globals.ModbusModem.PortName = Link;
+        Globals.ModemAccessEvent.Set();
         ModbusKonfigurator.Properties.Settings.Default.PortName = Link;
+    }
+
+    public bool Answered(string request)
+    {
+        lock (Requests) return Requests.Any(r => r != null && r.Contains(request));
     }
 
     public string[] Take()
@@ -35,30 +44,46 @@ public sealed class Transmitter : IDisposable
         lock (Requests) { var taken = Requests.ToArray(); Requests.Clear(); return taken; }
     }
 
+    /// <summary>
+    /// The device stops answering; its link stays.
+    /// </summary>
+    public void Pause() => Process.Start("kill", "-STOP " + process.Id).WaitForExit();
+
     public void Dispose()
     {
-        process.Kill();
+        if (!process.HasExited)
+            process.Kill();
         process.WaitForExit();
+        File.Delete(Link);
     }
 }
 
 public static class Ui
 {
     /// <summary>
-    /// Answers each message box or dialog that opens on this thread until the returned timer is
-    /// disposed, as a user would, with the given result.
+    /// Answers each message box (or, by the given test, dialog) that opens on this thread until
+    /// disposed, as a user would, with the given result; Count tells how many it answered.
     /// </summary>
-    public static IDisposable Answer(DialogResult result, Func<Form, bool> which = null)
+    public sealed class Answer : IDisposable
     {
-        var timer = new System.Windows.Forms.Timer { Interval = 200 };
-        timer.Tick += (s, e) =>
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+        public int Count;
+
+        public Answer(DialogResult result, Func<Form, bool> which = null)
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                if (form.Modal && (which ?? (f => f.GetType().Name.Contains("MessageBox")))(form))
-                    form.DialogResult = result;
-        };
-        timer.Start();
-        return timer;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    if (form.Modal && (which ?? (f => f.GetType().Name.Contains("MessageBox")))(form))
+                    {
+                        form.DialogResult = result;
+                        Count++;
+                    }
+            };
+            timer.Start();
+        }
+
+        public void Dispose() => timer.Dispose();
     }
 
     public static MainForm LoadMainView()
@@ -68,5 +93,16 @@ public static class Ui
         loader.LastLoadedView.Show();
         Application.DoEvents();
         return (MainForm)loader.LastLoadedView;
+    }
+
+    /// <summary>
+    /// Closes the window as the user does, confirming when it asks.
+    /// </summary>
+    public static void Close(MainForm form)
+    {
+        using (new Answer(DialogResult.Yes))
+            form.Close();
+        Globals.ModemAccessEvent.WaitOne(); // the stopped reading's last exchange is over
+        Globals.ModemAccessEvent.Set();
     }
 }

@@ -30,6 +30,7 @@ public class HartTabTests
             form.HartPresenter.DownloadParametersFromDevice();
             Assert.Equal("PT-SIM", form.Tag);
             Assert.Equal("100", form.UpperRangeValue);
+            Assert.False(Field<ToolStripButton>(form, "toolStripButton2").Enabled);
 
             form.Tag = "EDITED";
             form.UnitCode = "bar";
@@ -41,7 +42,7 @@ public class HartTabTests
             Assert.False(Field<ToolStripButton>(form, "toolStripButton2").Enabled);
             form.BusAddress = "1";
             Assert.True(Field<ToolStripButton>(form, "toolStripButton2").Enabled);
-            using (Ui.Answer(DialogResult.Yes))
+            using (new Ui.Answer(DialogResult.Yes))
                 form.HartPresenter.UploadParametersToDevice();
 
             PC28ModbusDevice device = SelectNewDevice();
@@ -54,8 +55,10 @@ public class HartTabTests
             form.HartPresenter.SwitchToModbus();
             Assert.Equal(State.ModbusMode, device.State);
             Assert.IsType<ModbusModem>(Globals.DevicesWithModems[0].Modem);
+            while (!form.ModbusPresenter.ContinueRead) // reading starts once the product name is read
+                Application.DoEvents();
             form.ModbusPresenter.ContinueRead = false;
-            form.Dispose();
+            Ui.Close(form);
         }
     }
 }
