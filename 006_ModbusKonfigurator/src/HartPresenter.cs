@@ -138,7 +138,7 @@ namespace ModbusKonfigurator
 
         #region Configuration
 
-        private string[] UnitCodesList()
+        internal static string[] UnitCodesList()
         {
             List<string> list = new List<string>();
             list.AddRange(new[]
@@ -167,17 +167,17 @@ namespace ModbusKonfigurator
             return list.ToArray();
         }
 
-        private string[] BaudRateList()
+        internal static string[] BaudRateList()
         {
             return new[] {"1200", "2400", "4800", "9600", "19200", "28800", "38400", "57600", "115200"};
         }
 
-        private string[] ParityList()
+        internal static string[] ParityList()
         {
             return new[] {Enum.GetDescription(Hart.Parity.None), Enum.GetDescription(Hart.Parity.Odd), Enum.GetDescription(Hart.Parity.Even)};
         }
 
-        private string[] StopBitsList()
+        internal static string[] StopBitsList()
         {
             return new[] {Enum.GetDescription(Hart.StopBits.One), Enum.GetDescription(Hart.StopBits.Two)};
         }

@@ -3,14 +3,13 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
-using ConvertersLib;
 using ModbusKonfigurator.Properties;
 
 namespace ModbusKonfigurator
 {
     /// <summary>
-    /// The port settings. The port box is editable, so a device path can be typed; the lists show
-    /// the descriptions of Hart.Parity and Hart.StopBits in the order of the arrays below.
+    /// The port settings. The port box is editable, so a device path can be typed; the lists are
+    /// those of the configuration tab, and the arrays below follow their order.
     /// </summary>
     public class SettingsDialog : Form, SettingsView
     {
@@ -31,9 +30,9 @@ namespace ModbusKonfigurator
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = MinimizeBox = ShowInTaskbar = false;
             PortBox.Items.AddRange(SerialPort.GetPortNames().Union(new[] { Settings.Default.PortName }).ToArray());
-            BaudBox.Items.AddRange(new[] { "1200", "2400", "4800", "9600", "19200", "28800", "38400", "57600", "115200" });
-            ParityBox.Items.AddRange(parities.Select(p => ((Hart.Parity)(byte)p).GetDescription()).ToArray());
-            StopBitsBox.Items.AddRange(stopBitsList.Select(s => ((Hart.StopBits)(byte)s).GetDescription()).ToArray());
+            BaudBox.Items.AddRange(HartPresenter.BaudRateList());
+            ParityBox.Items.AddRange(HartPresenter.ParityList());
+            StopBitsBox.Items.AddRange(HartPresenter.StopBitsList());
             var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(185, 156) };
             AcceptButton = OkButton;
             CancelButton = cancel;

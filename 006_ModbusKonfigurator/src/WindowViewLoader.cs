@@ -95,18 +95,21 @@ namespace ModbusKonfigurator
 
         public DialogResult OpenDacCalibrationDialog(string title)
         {
-            using (var dlg = new DAC_Calibration.CalibrationDialog(true) { Text = title })
-            {
-                var presenter = new DAC_Calibration.CalibrationPresenter(dlg, this);
-                var result = dlg.ShowDialog(mainForm);
-                presenter.Leave();
-                return result;
-            }
+            return OpenCurrentDialog(true, title);
         }
 
         public DialogResult OpenFixedCurrentModeDialog()
         {
-            using (var dlg = new DAC_Calibration.CalibrationDialog(false) { Text = "Fixed current mode" })
+            return OpenCurrentDialog(false, "Fixed current mode");
+        }
+
+        /// <summary>
+        /// The DAC calibration (trim) or fixed-current dialog; closing it returns the output to
+        /// normal.
+        /// </summary>
+        private DialogResult OpenCurrentDialog(bool trim, string title)
+        {
+            using (var dlg = new DAC_Calibration.CalibrationDialog(trim) { Text = title })
             {
                 var presenter = new DAC_Calibration.CalibrationPresenter(dlg, this);
                 var result = dlg.ShowDialog(mainForm);

@@ -73,14 +73,6 @@ namespace TableLinearisationControls
         }
 
         /// <summary>
-        /// Does no filtering, so callers check deniedValues first.
-        /// </summary>
-        private void AddPoint(CommonsLib.Point point)
-        {
-            this.plotView.GetFirstSerie().Points.Add(point.ConverttoOxyPlote());
-        }
-
-        /// <summary>
         /// Clear all entries in graph
         /// </summary>
         public void Clear()

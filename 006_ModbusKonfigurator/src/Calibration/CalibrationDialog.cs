@@ -1,14 +1,11 @@
-using HartUniversalCommandsLib;
 using System;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
-using Enum = ConvertersLib.Enum;
 
 namespace ModbusKonfigurator.Calibration
 {
     /// <summary>
-    /// Sensor trim dialog. The units are the pressure units of the HART tab (codes 1-14, 237-239).
+    /// Sensor trim dialog. The units are the pressure units of the HART tab.
     /// </summary>
     public class CalibrationDialog : Form, CalibrationView
     {
@@ -24,8 +21,7 @@ namespace ModbusKonfigurator.Calibration
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = MinimizeBox = ShowInTaskbar = false;
-            unit.Items.AddRange(Enumerable.Range(1, 14).Concat(Enumerable.Range(237, 3))
-                .Select(i => (object)Enum.GetDescription((UnitsCodes)i)).ToArray());
+            unit.Items.AddRange(HartPresenter.UnitCodesList());
             var close = new Button { Text = "Close", Location = new Point(255, 76), DialogResult = DialogResult.Cancel };
             CancelButton = close;
             Controls.AddRange(new Control[] { setPoint, unit, current, currentUnit, close,
