@@ -61,26 +61,39 @@ public sealed class Transmitter : IDisposable
 public static class Ui
 {
     /// <summary>
-    /// Answers each message box (or, by the given test, dialog) that opens on this thread until
-    /// disposed, as a user would, with the given result; Count tells how many it answered.
+    /// Answers each dialog that opens on this thread until disposed, as a user would: act answers
+    /// a dialog and tells whether it did; Count tells how many it answered.
     /// </summary>
     public sealed class Answer : IDisposable
     {
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
         public int Count;
 
-        public Answer(DialogResult result, Func<Form, bool> which = null)
+        public Answer(Func<Form, bool> act)
         {
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                    if (form.Modal && (which ?? (f => f.GetType().Name.Contains("MessageBox")))(form))
-                    {
-                        form.DialogResult = result;
+                    if (form.Modal && act(form))
                         Count++;
-                    }
             };
             timer.Start();
+        }
+
+        /// <summary>
+        /// Each message box, or each dialog the given test picks, gets the given result.
+        /// </summary>
+        public Answer(DialogResult result, Func<Form, bool> which = null)
+            : this(form => (which ?? IsMessageBox)(form) && Give(form, result))
+        {
+        }
+
+        public static bool IsMessageBox(Form form) => form.GetType().Name.Contains("MessageBox");
+
+        public static bool Give(Form form, DialogResult result)
+        {
+            form.DialogResult = result;
+            return true;
         }
 
         public void Dispose() => timer.Dispose();

@@ -26,20 +26,6 @@ public class SettingsTests : IDisposable
         Globals.DevicesWithModems = new DeviceWithModem[0];
     }
 
-    // Acts as the user on the first shown form of type T once a modal loop runs.
-    static void When<T>(Action<T> act, Func<T, bool> pick = null) where T : Form
-    {
-        var timer = new System.Windows.Forms.Timer { Interval = 50 };
-        timer.Tick += (s, e) =>
-        {
-            var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (pick == null || pick(x)));
-            if (f == null) return;
-            timer.Dispose();
-            act(f);
-        };
-        timer.Start();
-    }
-
     public void Dispose()
     {
         Settings.Default.Language = "";
@@ -57,12 +43,21 @@ public class SettingsTests : IDisposable
         Settings.Default.Parity = Parity.Even;
         Settings.Default.StopBits = StopBits.One;
         var form = Ui.LoadMainView();
-        When<SettingsDialog>(d => { d.PortBox.Text = "/tmp/ttyNO"; d.CancelButton.PerformClick(); });
-        form.HartPresenter.SettingsActionInvoked();
+        using (new Ui.Answer(f =>
+        {
+            if (!(f is SettingsDialog d))
+                return false;
+            d.PortBox.Text = "/tmp/ttyNO";
+            d.CancelButton.PerformClick();
+            return true;
+        }))
+            form.HartPresenter.SettingsActionInvoked();
         Assert.Equal(new[] { saved[0], 9600, Parity.Even, StopBits.One }, Line(Globals.ModbusModem));
         bool locked = false;
-        When<SettingsDialog>(d =>
+        using (new Ui.Answer(f =>
         {
+            if (!(f is SettingsDialog d))
+                return false;
             locked = d.PortDefaultSettings && !d.BaudBox.Enabled && !d.StopBitsBox.Enabled;
             d.DefaultBox.Checked = false;
             d.PortBox.Text = "/tmp/ttyST";
@@ -70,8 +65,9 @@ public class SettingsTests : IDisposable
             d.ParityBox.SelectedIndex = 0;
             d.StopBitsBox.SelectedIndex = 1;
             d.OkButton.PerformClick();
-        });
-        form.HartPresenter.SettingsActionInvoked();
+            return true;
+        }))
+            form.HartPresenter.SettingsActionInvoked();
         Ui.Close(form);
         Settings.Default.Reload();
         var chosen = new object[] { "/tmp/ttyST", 19200, Parity.None, StopBits.Two };
@@ -87,13 +83,15 @@ public class SettingsTests : IDisposable
         var form = Ui.LoadMainView();
         Globals.ModbusModem.PortName = "/tmp/ttyNONE";
         string text = null, caption = null;
-        When<Form>(f =>
+        using (new Ui.Answer(f =>
         {
+            if (!Ui.Answer.IsMessageBox(f))
+                return false;
             text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
             caption = f.Text;
-            f.DialogResult = DialogResult.Abort;
-        }, f => f.GetType().Name == "MessageBoxForm");
-        form.ModbusPresenter.DownloadParametersFromDevice();
+            return Ui.Answer.Give(f, DialogResult.Abort);
+        }))
+            form.ModbusPresenter.DownloadParametersFromDevice();
         Ui.Close(form);
         Assert.Equal("The system cannot find the file specified.", text);
         Assert.Equal("Exception in ModbusSerialInterface", caption);

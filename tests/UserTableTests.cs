@@ -40,21 +40,18 @@ public class UserTableTests : IDisposable
     static Point[] Grid(Func<int, Point> f) => Enumerable.Range(0, 21).Select(f).ToArray();
 
     // Fills the file dialogs with the file and closes the message boxes that open over the form.
-    Timer Answer(string file)
+    static Ui.Answer Answer(string file) => new Ui.Answer(d =>
     {
-        var timer = new Timer { Interval = 300 };
-        timer.Tick += (s, e) =>
+        var name = d.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+        if (name == null)
+            d.Close();
+        else
         {
-            var d = Application.OpenForms.Cast<Form>().Last();
-            if (d == form) return;
-            var name = d.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-            if (name == null) { d.Close(); return; }
             name.Text = file;
             ((Button)d.AcceptButton).PerformClick();
-        };
-        timer.Start();
-        return timer;
-    }
+        }
+        return true;
+    });
 
     [Fact]
     public void TableIsReadEditedSortedWrittenAndReadBack()

@@ -88,26 +88,22 @@ public class WriteProtectDeviceTests : IDisposable
     static string Answer(Action job, params string[] codes)
     {
         string box = null;
-        var timer = new Timer { Interval = 200 };
-        timer.Tick += (s, e) =>
+        using (new Ui.Answer(f =>
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                if (f is EnterSecurityCodeDlg || f is ChangeSecurityCodeDlg)
-                {
-                    var boxes = f.Controls.OfType<TextBox>().ToArray();
-                    for (int i = 0; i < boxes.Length; i++)
-                        boxes[i].Text = codes[i];
-                    ((Button)f.AcceptButton).PerformClick();
-                }
-                else if (f.GetType().Name.Contains("MessageBox"))
-                {
-                    box = f.Text;
-                    f.DialogResult = DialogResult.Abort;
-                }
-        };
-        timer.Start();
-        job();
-        timer.Dispose();
+            if (f is EnterSecurityCodeDlg || f is ChangeSecurityCodeDlg)
+            {
+                var boxes = f.Controls.OfType<TextBox>().ToArray();
+                for (int i = 0; i < boxes.Length; i++)
+                    boxes[i].Text = codes[i];
+                ((Button)f.AcceptButton).PerformClick();
+                return true;
+            }
+            if (!Ui.Answer.IsMessageBox(f))
+                return false;
+            box = f.Text;
+            return Ui.Answer.Give(f, DialogResult.Abort);
+        }))
+            job();
         return box;
     }
 
