@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -77,17 +78,25 @@ public class UserTableTests : IDisposable
     public void SavedFileOpensBackAndMalformedLineStopsImport()
     {
         var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; // decimal point "."
         using (Answer(file))
+        try
         {
             Click("btnNew");
-            Row(4).YValue = "7";
+            Row(1).XValue = "7.5";
+            Row(1).YValue = "2.25";
             Click("btnSave");
             Click("btnNew");
             Click("btnOpen");
-            Assert.Equal(Grid(i => new Point(0, i == 4 ? 7 : 0)), form.Points);
+            Assert.Equal(Grid(i => i == 1 ? new Point(7.5f, 2.25f) : new Point(0, 0)), form.Points);
             File.WriteAllText(file, "1;2\n3;x\n5;6\n");
             Click("btnOpen");
             Assert.Equal(new[] { new Point(1, 2) }, form.Points);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
         }
     }
 }

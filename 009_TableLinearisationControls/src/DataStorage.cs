@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
@@ -11,10 +12,13 @@ namespace TableLinearisationControls
 {
     /// <summary>
     /// Reads and writes calibration points as text, one "X;Y" pair per line, and reports problems
-    /// in a message box rather than by throwing.
+    /// in a message box rather than by throwing. Values are written and read with a decimal comma,
+    /// whatever the current culture.
     /// </summary>
     public class DataStorage
     {
+        private static readonly NumberFormatInfo decimalComma = new NumberFormatInfo { NumberDecimalSeparator = "," };
+
         public CommonsLib.Point[] ImportPoints(string fileName)
         {
             List<CommonsLib.Point> listPoints = new List<CommonsLib.Point>();
@@ -23,9 +27,8 @@ namespace TableLinearisationControls
                 using (StreamReader sr = new StreamReader(fileName))
                 {
                     int lineNumber = 0;
-                    // The decimal part only accepts a comma, so "1.5" is rejected as malformed
-                    // while "1,5" and "-2" match. X and Y may be separated by semicolons or
-                    // whitespace.
+                    // The decimal part takes a comma, as the file is written: "1,5" and "-2" match.
+                    // X and Y may be separated by semicolons or whitespace.
                     Regex regex = new Regex(@"^\s*(?<X>-?\d+\,?\d*)[;\s]+(?<Y>-?\d+\,?\d*)\s*$");
                     while (sr.Peek() >= 0)
                     {
@@ -36,10 +39,8 @@ namespace TableLinearisationControls
                         {
                             string xvalue = match.Result("${X}");
                             string yvalue = match.Result("${Y}");
-                            // The result depends on the current culture; under a culture whose
-                            // decimal separator is a period, "1,5" may not parse as 1.5.
-                            float tempX = float.Parse(xvalue);
-                            float tempY = float.Parse(yvalue);
+                            float tempX = float.Parse(xvalue, NumberStyles.Float, decimalComma);
+                            float tempY = float.Parse(yvalue, NumberStyles.Float, decimalComma);
                             listPoints.Add(new CommonsLib.Point(tempX, tempY));
                         }
                         else
@@ -68,8 +69,7 @@ namespace TableLinearisationControls
         }
 
         /// <summary>
-        /// Nothing is written if the dialog is cancelled. Each value is written with ToString(), so
-        /// the file uses the current culture's separator.
+        /// Nothing is written if the dialog is cancelled.
         /// </summary>
         public void ExportPoints(CommonsLib.Point[] points)
         {
@@ -80,7 +80,7 @@ namespace TableLinearisationControls
                 StreamWriter sw = new StreamWriter(fileDialog.FileName);
                 for (int i = 0; i < points.Length; i++)
                 {
-                    sw.WriteLine(points[i].X.ToString() + ";" + points[i].Y.ToString());
+                    sw.WriteLine(points[i].X.ToString(decimalComma) + ";" + points[i].Y.ToString(decimalComma));
                 }
                 sw.Close();
             }
