@@ -244,57 +244,59 @@ namespace ModbusKonfigurator
 
                 // 0x48 bytes are the 36 registers 0x0000 to 0x0023 that
                 // DownloadParametersFromDevice requests. A shorter or missing buffer falls through
-                // to the error branch instead of reading out of range.
-                if (this.Device.Data != null && this.Device.Data.Length >= 0x48)
+                // to the error branch instead of reading out of range. The buffer is taken once:
+                // a continuous read replaces it with an empty one at each request.
+                byte[] data = this.Device.Data;
+                if (data != null && data.Length >= 0x48)
                 {
                     _updateViewErrCounter = 0;
                     // 0x0000 Wart. g³ówna % zakresu
-                    float mainValueProcRange = Converters.GetFloat(this.Device.Data, 0);
+                    float mainValueProcRange = Converters.GetFloat(data, 0);
                     // 0x0002 Wart. g³. w jedn. in¿. Modbusa WARTOŒÆ_D£UGA
-                    float mainValueFloat = Converters.GetFloat(this.Device.Data, 4);
+                    float mainValueFloat = Converters.GetFloat(data, 4);
                     // 0x0004 Cinienie z czujnika  1 WARTOŒÆ_D£UGA
-                    float sensor1PressureFloat = Converters.GetFloat(this.Device.Data, 8);
+                    float sensor1PressureFloat = Converters.GetFloat(data, 8);
                     // 0x0006 Temperatura z czujnika 1 WARTOŒÆ_D£UGA
-                    float sensor1TempFloat = Converters.GetFloat(this.Device.Data, 12);
+                    float sensor1TempFloat = Converters.GetFloat(data, 12);
                     // 0x0008 Temp. wewn¹trz proc.  WARTOŒÆ_D£UGA
-                    float processorTempFloat = Converters.GetFloat(this.Device.Data, 16);
+                    float processorTempFloat = Converters.GetFloat(data, 16);
                     // 0x000A Cinienie z czujnika  2 WARTOŒÆ_D£UGA
-                    float sensor2PressureFloat = Converters.GetFloat(this.Device.Data, 20);
+                    float sensor2PressureFloat = Converters.GetFloat(data, 20);
                     // 0x000C Temperatura z czujnika 2 WARTOŒÆ_D£UGA
-                    float sensor2TempFloat = Converters.GetFloat(this.Device.Data, 24);
+                    float sensor2TempFloat = Converters.GetFloat(data, 24);
                     // 0x000E Warotoœæ u¿ytkownika  WARTOŒÆ_D£UGA
-                    float userValueFloat = Converters.GetFloat(this.Device.Data, 28);
+                    float userValueFloat = Converters.GetFloat(data, 28);
                     // 0x0010 Wartoœæ g³ówna % zakresu 
-                    Int16 mainValueProcRangeInt = (Int16)Converters.GetInt16(this.Device.Data, 32);
+                    Int16 mainValueProcRangeInt = (Int16)Converters.GetInt16(data, 32);
                     // 0x0011 Wart. g³. w jedn. in¿. Modbusa WARTOŒÆ_KRÓTKA
-                    Int16 mainValueInt = (Int16)Converters.GetInt16(this.Device.Data, 34);
+                    Int16 mainValueInt = (Int16)Converters.GetInt16(data, 34);
                     // 0x0012 Cinienie z czujnika  1 WARTOŒÆ_KRÓTKA
-                    Int16 sensor1PressureInt = (Int16)Converters.GetInt16(this.Device.Data, 36);
+                    Int16 sensor1PressureInt = (Int16)Converters.GetInt16(data, 36);
                     // 0x0013 Temperatura z czujnika 1 WARTOŒÆ_KRÓTKA
-                    Int16 sensor1TempInt = (Int16)Converters.GetInt16(this.Device.Data, 38);
+                    Int16 sensor1TempInt = (Int16)Converters.GetInt16(data, 38);
                     // 0x0014 Temp.wewn¹trz proc.  WARTOŒÆ_KRÓTKA
-                    Int16 processorTempInt = (Int16)Converters.GetInt16(this.Device.Data, 40);
+                    Int16 processorTempInt = (Int16)Converters.GetInt16(data, 40);
                     // 0x0015 Cinienie z czujnika  2 WARTOŒÆ_KRÓTKA
-                    Int16 sensor2PressureInt = (Int16)Converters.GetInt16(this.Device.Data, 42);
+                    Int16 sensor2PressureInt = (Int16)Converters.GetInt16(data, 42);
                     // 0x0016 Kod jednostki in¿. Modbusa
-                    UnitsCodes unitsCode = (UnitsCodes)this.Device.Data[45];
+                    UnitsCodes unitsCode = (UnitsCodes)data[45];
                     // 0x0018 Górny limit czujnika 
-                    float upperSensorLimit = Converters.GetFloat(this.Device.Data, 48);
+                    float upperSensorLimit = Converters.GetFloat(data, 48);
                     // 0x001A Dolny limit  czujnika
-                    float lowerSensorLimit = Converters.GetFloat(this.Device.Data, 52);
+                    float lowerSensorLimit = Converters.GetFloat(data, 52);
                     // 0x001C Wartoœæ t³umienia
-                    float dampingValue = Converters.GetFloat(this.Device.Data, 56);
+                    float dampingValue = Converters.GetFloat(data, 56);
                     // 0x001E Training time in ms
-                    Int16 trainingTimeInt = (Int16)Converters.GetInt16(this.Device.Data, 60);
+                    Int16 trainingTimeInt = (Int16)Converters.GetInt16(data, 60);
                     // 0x001F Adres Modbus
-                    byte modbusAddressByte = this.Device.Data[63];
+                    byte modbusAddressByte = data[63];
                     // 0x0020 Identity register 0x14-0x19
                     byte[] identityRegisterBytes = new byte[6];
                     // The identity value fills three registers, 0x0020 to 0x0022, which is bytes
                     // 64 to 69. BitConverter renders them as six dash-separated hex pairs.
-                    System.Array.Copy(this.Device.Data, 64, identityRegisterBytes, 0, 6);
+                    System.Array.Copy(data, 64, identityRegisterBytes, 0, 6);
                     // 0x0023 Rejestr konfiguracji
-                    UInt16 statsuConfigurationRegister = Converters.GetInt16(this.Device.Data, 70);
+                    UInt16 statsuConfigurationRegister = Converters.GetInt16(data, 70);
 
                     this.view.SetValue(0, mainValueProcRange.ToString(FloatDisplayFormat), "%");
                     this.view.SetValue(1, mainValueFloat.ToString(FloatDisplayFormat), unitsCode.GetDescription());
