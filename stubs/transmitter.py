@@ -2,7 +2,7 @@
 # Stand-in for the pressure transmitter, not the device: a simulated transmitter on a pseudo-terminal.
 # In configuration mode (1200/odd/1) it answers the HART-style frames of 004, in Modbus mode (at its
 # Modbus settings) Modbus RTU, with the reply layouts the command classes of 005/007 parse.
-import argparse, math, os, select, signal, struct, sys, termios, time, tty
+import argparse, fcntl, math, os, select, signal, struct, sys, termios, time, tty
 from types import SimpleNamespace
 
 ap = argparse.ArgumentParser(description='Simulated pressure transmitter on a pseudo-terminal')
@@ -228,11 +228,13 @@ def mframe(q):
 
 
 SP = {getattr(termios, 'B%d' % b): b for b in [300, 600, 1200, 2400, 4800] + BR1 if hasattr(termios, 'B%d' % b)}
+TCGETS2, BOTHER = 0x802C542A, 0o10000  # Linux: a rate with no B-constant is in struct termios2 (4I 20x 2I)
 
 
 def settings(fd):  # baud, parities matching PARODD, stop bits
     c, o = termios.tcgetattr(fd)[2:6:3]
-    return SP.get(o), 'O' if c & termios.PARODD else 'NE', 2 if c & termios.CSTOPB else 1
+    b = struct.unpack('4I20x2I', fcntl.ioctl(fd, TCGETS2, bytes(44)))[-1] if o == BOTHER else SP.get(o)
+    return b, 'O' if c & termios.PARODD else 'NE', 2 if c & termios.CSTOPB else 1
 
 
 m, s = os.openpty()

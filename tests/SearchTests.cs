@@ -24,12 +24,12 @@ public class SearchTests
     [Fact]
     public void NewSearchFindsTheTransmitterAtItsOwnBaudRateAndParityOnly()
     {
-        using (var tx = new Transmitter("--mode modbus --baud 19200"))
+        using (var tx = new Transmitter("--mode modbus --baud 28800"))
         {
             var dlg = new NewSearchDialog();
             dlg.Presenter = new NewSearchPresenter(dlg);
             var probes = new ArrayList();
-            foreach (var (baud, parity) in new[] { (9600, Parity.Even), (19200, Parity.Odd), (19200, Parity.Even) })
+            foreach (var (baud, parity) in new[] { (9600, Parity.Even), (28800, Parity.Odd), (28800, Parity.Even) })
             {
                 var device = new APC2000ALWMDevice(1);
                 probes.Add(new ModbusCommandTransaction(Modem(tx, baud, parity), device, new APC2000ALWMDevice.ModbusCommand105(device, 1)));
@@ -38,7 +38,7 @@ public class SearchTests
             dlg.Presenter.DeviceSelected(0);
             dlg.Presenter.Apply();
             var found = Assert.Single(Globals.DevicesWithModems);
-            Assert.Equal(19200, found.Modem.BaudRate);
+            Assert.Equal(28800, found.Modem.BaudRate);
             Assert.Equal(Parity.Even, found.Modem.Parity);
         }
     }

@@ -30,6 +30,14 @@ typedef struct {
 _Static_assert(sizeof(DCB) == 28, "DCB as in SerialPort.cs");
 typedef struct { uint32_t Flags, cbInQue, cbOutQue; } COMSTAT;
 typedef struct { int Internal, InternalHigh, Offset, OffsetHigh; void *hEvent; } OVERLAPPED;
+/* Linux's termios2 and BOTHER, as <asm/termbits.h> has them (it clashes with <termios.h>): a rate
+   with no B-constant goes in c_ispeed and c_ospeed. */
+struct termios2 {
+    tcflag_t c_iflag, c_oflag, c_cflag, c_lflag;
+    cc_t c_line, c_cc[19];
+    speed_t c_ispeed, c_ospeed;
+};
+#define BOTHER 0010000
 
 static COMMTIMEOUTS tmo[4096];
 static int masks[4096];
@@ -98,6 +106,7 @@ int SetupComm(intptr_t h, int in, int out) { return fcntl(h, F_GETFD) < 0 ? fail
 int GetCommState(intptr_t h, DCB *d)
 {
     struct termios t;
+    struct termios2 t2;
     int b = 0, s = 0, p = 0;
     if (tcgetattr(h, &t)) return fail(errno);
     while (bauds[b].baud && bauds[b].sp != cfgetospeed(&t)) b++;
@@ -106,6 +115,7 @@ int GetCommState(intptr_t h, DCB *d)
     memset(d, 0, sizeof *d);
     d->DCBlength = sizeof *d;
     d->BaudRate = bauds[b].baud;
+    if (!d->BaudRate && !ioctl(h, TCGETS2, &t2)) d->BaudRate = t2.c_ospeed;
     d->fBinary = 1;
     d->ByteSize = 5 + s;
     d->Parity = p % 5;
@@ -116,18 +126,24 @@ int GetCommState(intptr_t h, DCB *d)
 int SetCommState(intptr_t h, const DCB *d)
 {
     struct termios t;
+    struct termios2 t2;
     int b = 0;
     while (bauds[b].baud && bauds[b].baud != (int)d->BaudRate) b++;
-    if (!bauds[b].baud || d->ByteSize < 5 || d->ByteSize > 8 || d->Parity > 4 || d->StopBits == 1)
+    if (!d->BaudRate || d->ByteSize < 5 || d->ByteSize > 8 || d->Parity > 4 || d->StopBits == 1)
         return fail(EINVAL);
     if (tcgetattr(h, &t)) return fail(errno);
     cfmakeraw(&t);
     t.c_iflag &= ~(IXON | IXOFF);
     t.c_cflag &= ~(CSIZE | PARENB | PARODD | CMSPAR | CSTOPB | CRTSCTS);
     t.c_cflag |= CLOCAL | CREAD | sizes[d->ByteSize - 5] | parities[d->Parity] | (d->StopBits ? CSTOPB : 0);
-    cfsetspeed(&t, bauds[b].sp);
+    if (bauds[b].baud) cfsetspeed(&t, bauds[b].sp);
     /* TCSETS directly: glibc's tcsetattr reports EINVAL where a pseudo-terminal drops PARENB */
-    return ioctl(h, TCSETS, &t) ? fail(errno) : 1;
+    if (ioctl(h, TCSETS, &t)) return fail(errno);
+    if (bauds[b].baud) return 1;
+    if (ioctl(h, TCGETS2, &t2)) return fail(errno);
+    t2.c_cflag = (t2.c_cflag & ~CBAUD) | BOTHER;
+    t2.c_ispeed = t2.c_ospeed = d->BaudRate;
+    return ioctl(h, TCSETS2, &t2) ? fail(errno) : 1;
 }
 
 int GetCommTimeouts(intptr_t h, COMMTIMEOUTS *c) { *c = tmo[h]; return 1; }
