@@ -63,4 +63,24 @@ public class CalibrationTests : IDisposable
         Assert.Equal(new[] { Strings.Error }, shown);
         Assert.DoesNotContain(tx.Take(), line => line.Contains("cmd 40"));
     }
+
+    [Fact]
+    public void TrimZeroAndGainSendTheMeasuredCurrentsAndDeviceKeepsThem()
+    {
+        using (var view = new Dac.CalibrationDialog(true))
+        {
+            var presenter = new Dac.CalibrationPresenter(view, new WindowViewLoader());
+            presenter.SetLowCurrent();
+            view.CurrentValue = "4.02";
+            presenter.TrimZero();
+            presenter.SetHighCurrent();
+            view.CurrentValue = "19.97";
+            presenter.TrimGain();
+            presenter.Leave();
+        }
+        var device = Connect();
+        new HartLongCommandTransaction(Globals.HartModem, device, new PC28ModbusDevice.HartCommand129(device)).Execute();
+        Assert.Equal(4.02f, device.CurrentLowerTrimPoint);
+        Assert.Equal(19.97f, device.CurrentUpperTrimPoint);
+    }
 }

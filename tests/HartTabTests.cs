@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
+using HartUniversalCommandsLib;
 using ModbusCommandsLib;
 using ModbusKonfigurator;
 using Xunit;
@@ -58,6 +59,27 @@ public class HartTabTests
             while (!form.ModbusPresenter.ContinueRead) // reading starts once the product name is read
                 Application.DoEvents();
             form.ModbusPresenter.ContinueRead = false;
+            Ui.Close(form);
+        }
+    }
+
+    [Fact]
+    public void PVZeroIsSetAndRestoringTheSensorTrimUndoesIt()
+    {
+        using (new Transmitter())
+        {
+            PC28ModbusDevice device = SelectNewDevice();
+            MainForm form = Ui.LoadMainView();
+            new HartShortCommandTransaction(Globals.HartModem, device, new PC28ModbusDevice.Command0(device)).Execute(); // for the long frames
+            using (new Ui.Answer(DialogResult.Yes))
+                form.HartPresenter.SetPVZero();
+            Assert.Equal(0f.ToString("0.000"), Field<TextBox>(form, "textBoxPV").Text);
+
+            Field<RadioButton>(form, "radioBtnRetToFactory1").Checked = true;
+            using (new Ui.Answer(DialogResult.Yes))
+                form.HartPresenter.RestoreFactorySettings();
+            new HartLongCommandTransaction(Globals.HartModem, device, new HartUniversalCommandDevice.Command3(device)).Execute();
+            Assert.Equal(40f, device.PrimaryVariable);
             Ui.Close(form);
         }
     }

@@ -81,4 +81,23 @@ public class ModbusTabTests
             Ui.Close(form);
         }
     }
+
+    [Fact]
+    public void PopupShowsThePressureAndItsUnitWhileReadingAndClosingItUnticksTheBox()
+    {
+        using (new Transmitter("--mode modbus"))
+        {
+            MainForm form = Open();
+            form.ModbusPresenter.ContinueRead = true;
+            form.PopupViewCheckBox.Checked = true;
+            var popup = Application.OpenForms.OfType<ModbusKonfigurator.Modbus.PopupView>().Single();
+            PumpUntil(() => popup.Controls[0].Text != "");
+            Assert.Equal(40.0.ToString("0.0000"), popup.Controls[0].Text);
+            Assert.Equal("kPa", popup.Controls[1].Text);
+            popup.Close();
+            Assert.False(form.PopupViewCheckBox.Checked);
+            form.ModbusPresenter.ContinueRead = false;
+            Ui.Close(form);
+        }
+    }
 }

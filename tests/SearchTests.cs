@@ -1,5 +1,6 @@
 using System.Collections;
 using System.IO.Ports;
+using System.Linq;
 using System.Windows.Forms;
 using ModbusCommandsLib;
 using ModbusKonfigurator;
@@ -64,6 +65,43 @@ public class SearchTests
             dlg.Presenter.Apply();
             Assert.Equal(2, ((PC28ModbusDevice)Globals.Device).ModbusAddress);
             Assert.Single(Globals.DevicesWithModems);
+        }
+    }
+
+    [Fact]
+    public void ScanByAddressInConfigurationModeListsTheTransmitterAtItsPollingAddressOnlyAndOkReadsIt()
+    {
+        using (new Transmitter("--poll 3"))
+        {
+            MainForm form = Ui.LoadMainView();
+            Button[] buttons = null; // Scan, OK, Cancel
+            var port = (ModbusSerialInterface.SerialPort)Globals.HartModem;
+            port.ReadTotalTimeoutConstant = 200; // 0.4 s instead of 1.2 s for each of the 42 tries that get no answer
+            port.ReadTotalTimeoutMultiplier = 0;
+            using (new Ui.Answer(f =>
+            {
+                if (!(f is SearchDialog dlg) || buttons != null && !dlg.ScanButtonEnabled)
+                    return false;
+                if (buttons == null)
+                {
+                    buttons = dlg.Controls.OfType<Button>().ToArray();
+                    buttons[0].PerformClick();
+                    dlg.ScanButtonEnabled = false; // until the search ends, as in Scan above
+                    return false;
+                }
+                var list = dlg.Controls.OfType<ListBox>().Single(); // the one device found and OK, or else Cancel
+                list.SelectedIndex = list.Items.Count == 1 ? 0 : -1;
+                buttons[list.SelectedIndex == 0 ? 1 : 2].PerformClick();
+                return true;
+            }))
+                form.HartPresenter.SearchDevice();
+            port.ReadTotalTimeoutConstant = 600;
+            port.ReadTotalTimeoutMultiplier = 8;
+            var found = Assert.Single(Globals.DevicesWithModems);
+            Assert.Equal(3, ((PC28ModbusDevice)found.Device).PollingAddress);
+            Assert.Equal("PT-SIM", form.Tag);
+            Assert.Equal("3", form.PoolingAddress);
+            Ui.Close(form);
         }
     }
 }
