@@ -76,6 +76,7 @@ public class SearchTests
             MainForm form = Ui.LoadMainView();
             Button[] buttons = null; // Scan, OK, Cancel
             var port = (ModbusSerialInterface.SerialPort)Globals.HartModem;
+            var (constant, multiplier) = (port.ReadTotalTimeoutConstant, port.ReadTotalTimeoutMultiplier);
             port.ReadTotalTimeoutConstant = 200; // 0.4 s instead of 1.2 s for each of the 42 tries that get no answer
             port.ReadTotalTimeoutMultiplier = 0;
             using (new Ui.Answer(f =>
@@ -95,8 +96,7 @@ public class SearchTests
                 return true;
             }))
                 form.HartPresenter.SearchDevice();
-            port.ReadTotalTimeoutConstant = 600;
-            port.ReadTotalTimeoutMultiplier = 8;
+            (port.ReadTotalTimeoutConstant, port.ReadTotalTimeoutMultiplier) = (constant, multiplier);
             var found = Assert.Single(Globals.DevicesWithModems);
             Assert.Equal(3, ((PC28ModbusDevice)found.Device).PollingAddress);
             Assert.Equal("PT-SIM", form.Tag);
