@@ -30,9 +30,29 @@ public class LibraryTests
         var shortReply = new ShortReplyFrame { Address = 3, Command = 0, Data = new byte[] { 0xFE } };
         Assert.Equal(new byte[] { 0xFE }, ShortReplyFrame.Parse(shortReply.Buffer).Data);
 
+        // Replies that carry only the two status bytes: the minimum frames.
+        var statusOnly = new LongReplyFrame { Address = request.Address, Command = 38, Status = new ResponseStatus(0, 0x40) };
+        Assert.Equal(new byte[] { 0, 0x40 }, LongReplyFrame.Parse(statusOnly.Buffer).Status.Bytes);
+        Assert.Empty(ShortReplyFrame.Parse(new ShortReplyFrame { Address = 3, Command = 38 }.Buffer).Data);
+
         byte[] corrupt = request.Buffer;
         corrupt[corrupt.Length - 2] ^= 1;
         Assert.False(LongFrame.TryParse(corrupt, out _));
+    }
+
+    [Fact]
+    public void AnUnsetDateIsSkippedAndRepliesShorterThanTheirByteCountAreRejected()
+    {
+        var device = new ModbusCommandsLib.PC28ModbusDevice();
+        var reply = new byte[21];
+        new PackedAscii("PT-SIM", 8).Buffer.CopyTo(reply, 0);
+        Assert.True(new HartUniversalCommandDevice.Command13(device).SetData(reply)); // date 00-00-1900: not set
+        Assert.Equal("PT-SIM", device.Tag.ToString().Trim());
+
+        Assert.False(new ModbusCommandsLib.PC28ModbusDevice.ModbusCommand0(device, 1).SetData(new byte[] { 6, 0, 0x1C, 1, 2, 3 }));
+        var read = new ModbusCommandsLib.PC28ModbusDevice.ModbusCommand3(device, 0, 2);
+        Assert.False(read.SetData(new byte[] { 4, 0, 0, 0 }));
+        Assert.False(read.SetData(new byte[0]));
     }
 
     [Fact]

@@ -73,11 +73,13 @@ public class ModbusTabTests
         using (var tx = new Transmitter("--mode modbus"))
         {
             MainForm form = Open();
+            Control.CheckForIllegalCrossThreadCalls = true; // the status bar's beat at each read touches the window on its own thread only
             form.ModbusPresenter.ContinueRead = true;
             PumpUntil(() => Cell(form, 1) != "");
             tx.Pause();
             PumpUntil(() => Cell(form, 1) == "");
             form.ModbusPresenter.ContinueRead = false;
+            Control.CheckForIllegalCrossThreadCalls = false;
             Ui.Close(form);
         }
     }

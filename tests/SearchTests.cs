@@ -71,13 +71,13 @@ public class SearchTests
     [Fact]
     public void ScanByAddressInConfigurationModeListsTheTransmitterAtItsPollingAddressOnlyAndOkReadsIt()
     {
-        using (new Transmitter("--poll 3"))
+        using (new Transmitter("--poll 0"))
         {
             MainForm form = Ui.LoadMainView();
             Button[] buttons = null; // Scan, OK, Cancel
             var port = (ModbusSerialInterface.SerialPort)Globals.HartModem;
             var (constant, multiplier) = (port.ReadTotalTimeoutConstant, port.ReadTotalTimeoutMultiplier);
-            port.ReadTotalTimeoutConstant = 200; // 0.4 s instead of 1.2 s for each of the 42 tries that get no answer
+            port.ReadTotalTimeoutConstant = 200; // 0.4 s instead of 1.2 s for each of the 45 tries that get no answer
             port.ReadTotalTimeoutMultiplier = 0;
             using (new Ui.Answer(f =>
             {
@@ -98,9 +98,9 @@ public class SearchTests
                 form.HartPresenter.SearchDevice();
             (port.ReadTotalTimeoutConstant, port.ReadTotalTimeoutMultiplier) = (constant, multiplier);
             var found = Assert.Single(Globals.DevicesWithModems);
-            Assert.Equal(3, ((PC28ModbusDevice)found.Device).PollingAddress);
+            Assert.Equal(0, ((PC28ModbusDevice)found.Device).PollingAddress);
             Assert.Equal("PT-SIM", form.Tag);
-            Assert.Equal("3", form.PoolingAddress);
+            Assert.Equal("0", form.PoolingAddress);
             Ui.Close(form);
         }
     }

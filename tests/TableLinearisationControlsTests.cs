@@ -37,9 +37,13 @@ public class TableLinearisationControlsTests
     {
         var chart = new UserTableChartControl { Points = new[] { new Point(0, 0), new Point(1, float.NaN), new Point(2, 2) } };
         Assert.Equal(2, chart.Count);
+        var plot = (OxyPlot.WindowsForms.PlotView)chart.Controls[0];
+        Assert.Equal(2, plot.Model.Axes[0].DataMaximum);
         chart.Insert(new Point(3, 3));
         chart.Insert(new Point(float.PositiveInfinity, 4));
         Assert.Equal(3, chart.Count);
+        chart.RefreshChart();
+        Assert.Equal(3, plot.Model.Axes[0].DataMaximum);
         chart.RemoveAt(0);
         Assert.Equal(2, chart.Count);
         chart.Clear();

@@ -47,9 +47,8 @@ namespace HartFrameLib
                     return false;
             }
 
-            // This pre-check uses >=, so it requires at least one byte more than the minimum frame
-            // of preambles plus 11.
-            if (numberOfPreambles + 11 >= buffer.Length)
+            // The buffer must hold at least the minimum frame of preambles plus 11 bytes.
+            if (numberOfPreambles + 11 > buffer.Length)
                 return false;
 
             int index = numberOfPreambles;

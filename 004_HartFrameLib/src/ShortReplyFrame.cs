@@ -45,7 +45,7 @@ namespace HartFrameLib
                     return false;
             }
 
-            if (numberOfPreambles + 7 >= buffer.Length)
+            if (numberOfPreambles + 7 > buffer.Length)
                 return false;
           
             int index = numberOfPreambles;

@@ -57,8 +57,7 @@ namespace ModbusKonfigurator
             WriteElement(ParamNames.FinalAssemblyNumber, parameters.FinalAssemblyNumber);
             WriteElement(ParamNames.PoolingAddress, parameters.PoolingAddress);
             WriteElement(ParamNames.BusAddress, parameters.BusAddress);
-            // Date goes through the DateTime overload, which writes value.ToString() and so
-            // follows the current culture's format.
+            // Date is the text of the date box, so it goes through the string overload.
             WriteElement(ParamNames.Date, parameters.Date);
             WriteElement(ParamNames.Descriptor, parameters.Descriptor);
             WriteElement(ParamNames.Message, parameters.Message);
@@ -107,13 +106,13 @@ namespace ModbusKonfigurator
         }
 
         /// <summary>
-        /// The culture-dependent string is written, so the text depends on the machine's regional
-        /// settings when saving.
+        /// XmlWriter writes the date in the XML (ISO 8601) form, whatever the machine's regional
+        /// settings.
         /// </summary>
         private void WriteElement(ParamNames name, DateTime value)
         {
             xml.WriteStartElement(name.ToString());
-            xml.WriteValue(value.ToString());
+            xml.WriteValue(value);
             xml.WriteEndElement();
         }
     }

@@ -1206,13 +1206,13 @@ namespace ModbusKonfigurator
         }
 
         /// <summary>
-        /// Queries addresses 1 to 15 with short-frame command 0. Address 0 is not part of this
-        /// scan. Parameters are downloaded only if the dialog ends with OK.
+        /// Queries addresses 0 to 15 with short-frame command 0. Parameters are downloaded only if
+        /// the dialog ends with OK.
         /// </summary>
         public void SearchDevice()
         {
             IList commands = new ArrayList();
-            for (int i = 1; i <= 15; i++)
+            for (int i = 0; i <= 15; i++)
             {
                 PC28ModbusDevice device = new PC28ModbusDevice();
                 string ModbusKonfiguratorScanningConfigurationTransactionInformationTemplate = string.Format("{0}: {1}",
@@ -1700,7 +1700,7 @@ namespace ModbusKonfigurator
         /// </summary>
         internal void SetWriteProtected()
         {
-            EnterSecurityCodeDlg dlg = new EnterSecurityCodeDlg();
+            using EnterSecurityCodeDlg dlg = new EnterSecurityCodeDlg();
             EnterSecurityCodePresenter enterSecurityCodePresenter = new EnterSecurityCodePresenter(dlg);
             if (dlg.ShowDialog() == DialogResult.OK)
             {
@@ -1716,7 +1716,7 @@ namespace ModbusKonfigurator
 
         internal void ChangeCustomerSecurityCode()
         {
-            ChangeSecurityCodeDlg dlg = new ChangeSecurityCodeDlg();
+            using ChangeSecurityCodeDlg dlg = new ChangeSecurityCodeDlg();
             ChangeSecurityCodePresenter changeSecurityCodePresenter = new ChangeSecurityCodePresenter(dlg);
             if (dlg.ShowDialog() == DialogResult.OK)
             {

@@ -26,11 +26,15 @@ namespace ModbusKonfigurator
 		private HartView hartView;
 		private ModbusView modbusView;
 		/// <summary>
-		/// Signalled whenever no status-bar beat is running. DoBeat resets it for the length of one
-		/// blink, and FormClosing waits on it so the window is not torn down halfway through a
+		/// Signalled whenever no status-bar beat is running. Beat resets it until the last running
+		/// blink ends, and FormClosing waits on it so the window is not torn down halfway through a
 		/// blink.
 		/// </summary>
 		private ManualResetEvent beatResetEvent = new ManualResetEvent(true);
+		/// <summary>
+		/// Blinks begun and not yet ended; beatResetEvent is signalled when it is 0.
+		/// </summary>
+		private int beats;
 
 		/// <summary>
 		/// Builds the two views around this form. The presenters arrive later through the
@@ -1091,28 +1095,34 @@ namespace ModbusKonfigurator
 
 		/// <summary>
 		/// The blink runs on a thread-pool thread, so the 100 ms pause does not block the caller.
+		/// It counts as running from here, so FormClosing also waits for a blink not yet started.
 		/// </summary>
 		internal void Beat()
 		{
+			lock (beatResetEvent)
+				if (beats++ == 0)
+					beatResetEvent.Reset();
 			ThreadPool.QueueUserWorkItem(new WaitCallback(DoBeat));
 		}
 
 		/// <summary>
-		/// Shows the beat icon for about 100 ms. The finally block signals beatResetEvent again
-		/// even if the blink throws, so a failed blink does not make FormClosing time out.
+		/// Shows the beat icon for about 100 ms; the icon is changed on the window's thread. The
+		/// finally block signals beatResetEvent again when the last running blink ends, even if
+		/// the blink throws, so a failed blink does not make FormClosing time out.
 		/// </summary>
 		private void DoBeat(object state)
 		{
 			try
 			{
-				beatResetEvent.Reset();
-				beatToolStripStatusLabel.DisplayStyle = ToolStripItemDisplayStyle.Image;
+				BeginInvoke((MethodInvoker)(() => beatToolStripStatusLabel.DisplayStyle = ToolStripItemDisplayStyle.Image));
 				Thread.Sleep(100);
-				beatToolStripStatusLabel.DisplayStyle = ToolStripItemDisplayStyle.None;
+				BeginInvoke((MethodInvoker)(() => beatToolStripStatusLabel.DisplayStyle = ToolStripItemDisplayStyle.None));
 			}
 			finally
 			{
-				beatResetEvent.Set();
+				lock (beatResetEvent)
+					if (--beats == 0)
+						beatResetEvent.Set();
 			}
 		}
 
@@ -1186,7 +1196,7 @@ namespace ModbusKonfigurator
 
 		private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			AboutBox aboutBox = new AboutBox();
+			using AboutBox aboutBox = new AboutBox();
 			aboutBox.ShowDialog();
 		}
 

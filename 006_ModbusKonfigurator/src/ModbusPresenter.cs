@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Globalization;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using CommandTransactionLib;
 using ConvertersLib;
@@ -117,7 +118,7 @@ namespace ModbusKonfigurator
                 // through DisplayMessageBoxSync.
                 commandExecutePresenter.Execute().ContinueWith(t =>
                 {
-                    if (t.IsCompleted)
+                    if (t.Status == TaskStatus.RanToCompletion)
                         this.DisplayMessageBoxSync(commandTransaction.Status.ToString(), description, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     else
                         this.DisplayMessageBoxSync("Błąd", description, MessageBoxButtons.OK, MessageBoxIcon.Hand);

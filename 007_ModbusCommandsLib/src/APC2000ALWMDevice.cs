@@ -20,10 +20,9 @@ namespace ModbusCommandsLib
 
             if (!string.IsNullOrEmpty(Vendor))
                 retVal += " - " + Vendor;
-            // Either field being set is enough; if ProductName is an empty string rather than
-            // null, the ?? keeps it and the label ends in " - ".
+            // Either field being set is enough; an empty ProductName gives way to ProductCode.
             if (!string.IsNullOrEmpty(ProductName) || !string.IsNullOrEmpty(ProductCode))
-                retVal += " - " + (ProductName ?? ProductCode);
+                retVal += " - " + (string.IsNullOrEmpty(ProductName) ? ProductCode : ProductName);
             if (!string.IsNullOrEmpty(Revision))
                 retVal += " - " + Revision;
 
@@ -198,6 +197,11 @@ namespace ModbusCommandsLib
                 }
                 catch (IndexOutOfRangeException)
                 {
+                    return false;
+                }
+                catch (ArgumentException)
+                {
+                    // An object longer than the bytes received.
                     return false;
                 }
             }

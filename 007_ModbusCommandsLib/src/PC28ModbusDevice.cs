@@ -1538,9 +1538,9 @@ namespace ModbusCommandsLib
                 {
                     return false;
                 }
-                // Byte 0 is the byte count of the reply. It must be at least 6 and no more than
-                // the reply length.
-                if (data.Length < data[0])
+                // Byte 0 is the byte count of the reply. It must be at least 6, and that many
+                // bytes must follow it.
+                if (data.Length <= data[0])
                 {
                     return false;
                 }
@@ -1642,7 +1642,7 @@ namespace ModbusCommandsLib
             /// </summary>
             public override bool SetData(byte[] data)
             {
-                if (data.Length < data[0])
+                if (data.Length == 0 || data.Length <= data[0])
                 {
                     return false;
                 }

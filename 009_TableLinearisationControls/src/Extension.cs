@@ -38,7 +38,8 @@ namespace TableLinearisationControls
 
         /// <summary>
         /// Replaces the points of the first series, leaving out infinite and NaN coordinates, and
-        /// redraws. A null array throws NullReferenceException after the series was cleared.
+        /// redraws with the new data. A null array throws NullReferenceException after the series
+        /// was cleared.
         /// </summary>
         public static void PlotSetPoints(this OxyPlot.PlotModel model, CommonsLib.Point[] points)
         {
@@ -51,7 +52,7 @@ namespace TableLinearisationControls
                     serie.Points.Add(point.ConverttoOxyPlote());
                 }
             }
-            model.InvalidatePlot(false);
+            model.InvalidatePlot(true);
         }
 
     }

@@ -32,7 +32,7 @@ namespace TableLinearisationControls
 
         public override bool Equals(object obj)
         {
-            if (obj.GetType() != this.GetType()) return false;
+            if (obj == null || obj.GetType() != this.GetType()) return false;
             Point op2 = (Point)obj;
             return X.Equals(op2.X) && Y.Equals(op2.Y);
         }

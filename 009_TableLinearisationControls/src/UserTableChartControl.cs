@@ -49,13 +49,15 @@ namespace TableLinearisationControls
         {
             set
             {
-                // A null array throws inside the loop after Clear, so the chart is left empty and
-                // not redrawn.
+                // A null array throws inside the loop after Clear, so the chart is redrawn empty.
                 try
                 {
                     this.plotView.Model.PlotSetPoints(value);
                 }
-                catch (NullReferenceException) { }
+                catch (NullReferenceException)
+                {
+                    this.RefreshChart();
+                }
             }
         }
 
@@ -81,11 +83,11 @@ namespace TableLinearisationControls
         }
 
         /// <summary>
-        /// Updates graph
+        /// Updates graph: its data and axis ranges, then the drawing.
         /// </summary>
         public void RefreshChart()
         {
-            this.plotView.Model.InvalidatePlot(false);
+            this.plotView.Model.InvalidatePlot(true);
         }
 
         public void RemoveAt(int index)

@@ -57,7 +57,8 @@ namespace CommonsLib
                 }
             } while (exception != null);
 
-            return MessageBox.Show(sb.ToString(),
+            return MessageBox.Show(owner,
+                                    sb.ToString(),
                                     caption,
                                     MessageBoxButtons.OK,
                                     MessageBoxIcon.Error,

@@ -31,8 +31,8 @@ namespace CommonsLib
 
         public override bool Equals(object obj)
         {
-            // A boxed Point of another type, or any other object, is never equal.
-            if (obj.GetType() != this.GetType())
+            // Null, or any object that is not a Point, is never equal.
+            if (obj == null || obj.GetType() != this.GetType())
                 return false;
 
             Point p = (Point)obj;

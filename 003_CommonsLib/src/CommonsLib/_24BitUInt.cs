@@ -41,7 +41,7 @@ namespace CommonsLib
         {
             get 
             {
-                if (index < 0 || index > 24)
+                if (index < 0 || index > 23)
                     throw new ArgumentException(Resource.IndexOutOfRange);
  
                 return ((value >> index) & 1) == 1;
@@ -55,7 +55,7 @@ namespace CommonsLib
 
         public override bool Equals(object obj)
         {
-            return value.Equals((obj as _24BitUInt).value);
+            return obj is _24BitUInt other && value.Equals(other.value);
         }
 
         public override int GetHashCode()
@@ -63,9 +63,16 @@ namespace CommonsLib
             return value.GetHashCode();
         }
 
+        /// <summary>
+        /// Any value is greater than null; an object of another type throws ArgumentException.
+        /// </summary>
         public int CompareTo(object obj)
         {
-            return value.CompareTo((obj as _24BitUInt).value);
+            if (obj == null)
+                return 1;
+            if (!(obj is _24BitUInt other))
+                throw new ArgumentException(null, nameof(obj));
+            return value.CompareTo(other.value);
         }
 
         public static implicit operator UInt32(_24BitUInt bit24)

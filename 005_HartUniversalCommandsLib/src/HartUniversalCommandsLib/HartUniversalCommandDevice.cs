@@ -511,9 +511,10 @@ namespace HartUniversalCommandsLib
                     // characters), so the date starts at byte 18.
                     device.tag = new PackedAscii(data, 0, 6);
                     device.descriptor = new PackedAscii(data, 6, 12);
-                    // The date is stored as day, month, then the year minus 1900. A day or month
-                    // that is out of range makes DateTime throw instead of returning false.
-                    device.date = new DateTime(data[20] + 1900, data[19], data[18]);
+                    // The date is stored as day, month, then the year minus 1900. A date that is
+                    // not set, such as day or month 0, leaves the date as it was.
+                    if (data[19] >= 1 && data[19] <= 12 && data[18] >= 1 && data[18] <= DateTime.DaysInMonth(data[20] + 1900, data[19]))
+                        device.date = new DateTime(data[20] + 1900, data[19], data[18]);
                     return true;
                 }
                 return false;
@@ -833,9 +834,8 @@ namespace HartUniversalCommandsLib
 
             public override bool SetData(byte[] data)
             {
-                // Only three bytes are checked here, while GetFloat reads four starting at offset
-                // 0.
-                if (data.Length >= 3)
+                // GetFloat reads four bytes starting at offset 0.
+                if (data.Length >= 4)
                 {
                     device.dampingValue = Converters.GetFloat(data, 0);
                     return true;
