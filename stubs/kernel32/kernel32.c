@@ -1,4 +1,4 @@
-/* Stand-in for the Windows kernel32 calls of 008_ModbusSerialInterface (SerialPort.cs, Timer.cs),
+/* Stand-in for the Windows kernel32 calls of ModbusSerialInterface (SerialPort.cs, Timer.cs),
    done with POSIX termios; a handle is a file descriptor. Mono loads it for the names kernel32 and
    kernel32.dll through ModbusSerialInterface.dll.config; the build compiles it with gcc. */
 #define _GNU_SOURCE
