@@ -24,14 +24,14 @@ namespace TableLinearisationControls
             return new OxyPlot.DataPoint(x, y);
         }
 
-        public static LinearAxis GetXAxi(this PlotView view)
+        public static LinearAxis GetXAxis(this PlotView view)
         {
             // Single throws unless exactly one axis sits at the bottom (and at the left for the Y
             // axis).
             return (LinearAxis)view.Model.Axes.Single(p => p.Position == AxisPosition.Bottom);
         }
 
-        public static LinearAxis GetYAxi(this PlotView view)
+        public static LinearAxis GetYAxis(this PlotView view)
         {
             return (LinearAxis)view.Model.Axes.Single(p => p.Position == AxisPosition.Left);
         }

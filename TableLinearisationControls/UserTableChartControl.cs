@@ -30,7 +30,7 @@ namespace TableLinearisationControls
         {
             set 
             {
-                this.plotView.GetXAxi().Title = value;
+                this.plotView.GetXAxis().Title = value;
             }
         }
 
@@ -41,7 +41,7 @@ namespace TableLinearisationControls
         {
             set
             {
-                this.plotView.GetYAxi().Title = value;
+                this.plotView.GetYAxis().Title = value;
             }
         }
 
