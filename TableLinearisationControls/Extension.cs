@@ -17,7 +17,7 @@ namespace TableLinearisationControls
             return (LineSeries)view.Model.Series[0];
         }
 
-        public static OxyPlot.DataPoint ConverttoOxyPlote(this CommonsLib.Point point)
+        public static OxyPlot.DataPoint ToDataPoint(this CommonsLib.Point point)
         {
             double x = Convert.ToDouble(point.X);
             double y = Convert.ToDouble(point.Y);
@@ -49,7 +49,7 @@ namespace TableLinearisationControls
             {
                 if (!float.IsNaN(point.X) && !float.IsInfinity(point.X) && !float.IsNaN(point.Y) && !float.IsInfinity(point.Y))
                 {
-                    serie.Points.Add(point.ConverttoOxyPlote());
+                    serie.Points.Add(point.ToDataPoint());
                 }
             }
             model.InvalidatePlot(true);

@@ -70,7 +70,7 @@ namespace TableLinearisationControls
 
             if (!this.deniedValues.Contains(point.X) && !this.deniedValues.Contains(point.Y))
             {
-                this.plotView.GetFirstSerie().Points.Add(point.ConverttoOxyPlote());
+                this.plotView.GetFirstSerie().Points.Add(point.ToDataPoint());
             }
         }
 
