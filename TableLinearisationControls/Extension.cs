@@ -17,21 +17,21 @@ namespace TableLinearisationControls
             return (LineSeries)view.Model.Series[0];
         }
 
-        public static OxyPlot.DataPoint ConverttoOxyPlote(this CommonsLib.Point point)
+        public static OxyPlot.DataPoint ToDataPoint(this CommonsLib.Point point)
         {
             double x = Convert.ToDouble(point.X);
             double y = Convert.ToDouble(point.Y);
             return new OxyPlot.DataPoint(x, y);
         }
 
-        public static LinearAxis GetXAxi(this PlotView view)
+        public static LinearAxis GetXAxis(this PlotView view)
         {
             // Single throws unless exactly one axis sits at the bottom (and at the left for the Y
             // axis).
             return (LinearAxis)view.Model.Axes.Single(p => p.Position == AxisPosition.Bottom);
         }
 
-        public static LinearAxis GetYAxi(this PlotView view)
+        public static LinearAxis GetYAxis(this PlotView view)
         {
             return (LinearAxis)view.Model.Axes.Single(p => p.Position == AxisPosition.Left);
         }
@@ -49,7 +49,7 @@ namespace TableLinearisationControls
             {
                 if (!float.IsNaN(point.X) && !float.IsInfinity(point.X) && !float.IsNaN(point.Y) && !float.IsInfinity(point.Y))
                 {
-                    serie.Points.Add(point.ConverttoOxyPlote());
+                    serie.Points.Add(point.ToDataPoint());
                 }
             }
             model.InvalidatePlot(true);

@@ -30,7 +30,7 @@ namespace TableLinearisationControls
         {
             set 
             {
-                this.plotView.GetXAxi().Title = value;
+                this.plotView.GetXAxis().Title = value;
             }
         }
 
@@ -41,7 +41,7 @@ namespace TableLinearisationControls
         {
             set
             {
-                this.plotView.GetYAxi().Title = value;
+                this.plotView.GetYAxis().Title = value;
             }
         }
 
@@ -70,7 +70,7 @@ namespace TableLinearisationControls
 
             if (!this.deniedValues.Contains(point.X) && !this.deniedValues.Contains(point.Y))
             {
-                this.plotView.GetFirstSerie().Points.Add(point.ConverttoOxyPlote());
+                this.plotView.GetFirstSerie().Points.Add(point.ToDataPoint());
             }
         }
 
