@@ -121,18 +121,18 @@ namespace ConvertersLib
             byte[] retval = new byte[4];
             aux.CopyTo(retval, 0);
             // After SwapBytes, byte 0 holds the sign and the top 7 exponent bits, and bit 7 of
-            // byte 1 holds the lowest exponent bit. signo reads that exponent bit and pdigit reads
-            // the sign.
-            bool signo = (retval[1] & 128) == 128;
-            bool pdigit = (retval[0] & 128) == 128;
+            // byte 1 holds the lowest exponent bit. lowExponentBit reads that exponent bit and
+            // signo reads the sign.
+            bool lowExponentBit = (retval[1] & 128) == 128;
+            bool signo = (retval[0] & 128) == 128;
             // The shift drops the sign, so byte 0 ends up as the full exponent and the sign moves
             // to bit 7 of byte 1.
             retval[0] <<= 1;
-            if (signo)
+            if (lowExponentBit)
                 retval[0] |= 0x01;
             else
                 retval[0] &= 0xFE;
-            if (pdigit)
+            if (signo)
                 retval[1] |= 0x80;
             else
                 retval[1] &= 0x7F;
@@ -162,11 +162,11 @@ namespace ConvertersLib
             // In this layout bit 7 of byte 1 is the sign and bit 0 of byte 0 is the lowest
             // exponent bit.
             bool signo = (buffer2[1] & 0x80) == 0x80;
-            bool pdigit = (buffer2[0] & 0x1) == 0x1;
+            bool lowExponentBit = (buffer2[0] & 0x1) == 0x1;
 
             buffer2[0] >>= 1;
 
-            if (pdigit)
+            if (lowExponentBit)
                 buffer2[1] |= 0x80;
             else
                 buffer2[1] &= 0x7F;
