@@ -46,12 +46,12 @@ namespace CommonsLib
         /// </summary>
         public bool Equals(Point p, int decimals)
         {
-            double tr = Math.Pow(0.1, decimals);
+            double tolerance = Math.Pow(0.1, decimals);
 
-            bool xBool = Math.Abs(X - p.X) <= tr;
-            bool yBool = Math.Abs(Y - p.Y) <= tr;
+            bool xClose = Math.Abs(X - p.X) <= tolerance;
+            bool yClose = Math.Abs(Y - p.Y) <= tolerance;
 
-            return xBool && yBool;
+            return xClose && yClose;
         }
 
         public override int GetHashCode()
