@@ -55,11 +55,11 @@ namespace ConvertersLib
                     }
                 }
                 // es descripcion por defecto , si no hay especial la obtiene de la instancia
-                System.ComponentModel.DescriptionAttribute[] attributes2;
-                attributes2 = (System.ComponentModel.DescriptionAttribute[])fi.GetCustomAttributes(typeof(System.ComponentModel.DescriptionAttribute), false);
-                if (attributes2.Length > 0)
+                System.ComponentModel.DescriptionAttribute[] descriptionAttributes;
+                descriptionAttributes = (System.ComponentModel.DescriptionAttribute[])fi.GetCustomAttributes(typeof(System.ComponentModel.DescriptionAttribute), false);
+                if (descriptionAttributes.Length > 0)
                 {
-                    return attributes2[0].Description;
+                    return descriptionAttributes[0].Description;
                 }
                 else
                 {
