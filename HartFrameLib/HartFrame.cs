@@ -156,12 +156,12 @@ namespace HartFrameLib
         }
 
         /// <summary>
-        /// Here length is an end index, not a count: bytes from index up to length-1 are XORed.
+        /// Here end is an index, not a count: bytes from index up to end-1 are XORed.
         /// </summary>
-        public static byte CalcCrc(byte[] buffer, int index, int length)
+        public static byte CalcCrc(byte[] buffer, int index, int end)
         {
             byte crc = 0;
-            for (int i = index; i < length; ++i)
+            for (int i = index; i < end; ++i)
                 crc ^= buffer[i]; 
 
             return crc;
