@@ -72,7 +72,7 @@ namespace HartFrameLib
 
             if (length > 27)
                 return false;
-            int crcPosition = numberOfPreambles + 9 + (int)length;
+            int crcPosition = numberOfPreambles + 9 + length;
             if (buffer.Length < crcPosition)
                 return false;
 
