@@ -69,7 +69,7 @@ namespace HartFrameLib
             { 
                 // Any remaining flag, or 0x80 alone with no flags, is decided here; 0x80 alone
                 // gives None and so is not an error.
-                if((byte)value != 0)
+                if(value != CommunicationsErrorSummaryFlags.None)
                     return true;
                 return false;
             }

@@ -72,7 +72,7 @@ namespace HartFrameLib
             StringBuilder sb = new StringBuilder();
 
             // Zero returns early, because the loop below would otherwise give an empty string.
-            if ((byte)value == 0)
+            if (value == FieldDeviceStatusFlags.OK)
                 return "OK";
 
             if ((value & FieldDeviceStatusFlags.FieldDeviceMalfunction) != 0)
