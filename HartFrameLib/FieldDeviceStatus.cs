@@ -67,8 +67,8 @@ namespace HartFrameLib
             // This flag is set once any text is written, so the separator goes only between
             // entries; for example, 0x81 gives "Field device malfunction, Primary variable out of
             // limits".
-            bool first = false;
-            string space = ", ";
+            bool separatorNeeded = false;
+            string separator = ", ";
             StringBuilder sb = new StringBuilder();
 
             // Zero returns early, because the loop below would otherwise give an empty string.
@@ -78,55 +78,55 @@ namespace HartFrameLib
             if ((value & FieldDeviceStatusFlags.FieldDeviceMalfunction) != 0)
             {
                 sb.Append(ConvertersLib.Enum.GetDescription(FieldDeviceStatusFlags.FieldDeviceMalfunction));
-                first = true;
+                separatorNeeded = true;
             }
             
             if ((value & FieldDeviceStatusFlags.ConfigurationChanged) != 0)
             {
-                if (first)
-                    sb.Append(space);
+                if (separatorNeeded)
+                    sb.Append(separator);
                 sb.Append(ConvertersLib.Enum.GetDescription(FieldDeviceStatusFlags.ConfigurationChanged));
-                first = true;
+                separatorNeeded = true;
             }
 
             if ((value & FieldDeviceStatusFlags.ColdStart) != 0)
             {
-                if (first)
-                    sb.Append(space);
+                if (separatorNeeded)
+                    sb.Append(separator);
                 sb.Append(ConvertersLib.Enum.GetDescription(FieldDeviceStatusFlags.ColdStart));
-                first = true;
+                separatorNeeded = true;
             }
             
             if ((value & FieldDeviceStatusFlags.PrimaryVariableAnalogOutputFixed) != 0)
             {
-                if (first)
-                    sb.Append(space);
+                if (separatorNeeded)
+                    sb.Append(separator);
                 sb.Append(ConvertersLib.Enum.GetDescription(FieldDeviceStatusFlags.PrimaryVariableAnalogOutputFixed));
-                first = true;
+                separatorNeeded = true;
             }
             
             if ((value & FieldDeviceStatusFlags.PrimaryVariableAnalogOutputSaturated) != 0)
             {
-                if (first)
-                    sb.Append(space);
+                if (separatorNeeded)
+                    sb.Append(separator);
                 sb.Append(ConvertersLib.Enum.GetDescription(FieldDeviceStatusFlags.PrimaryVariableAnalogOutputSaturated));
-                first = true;
+                separatorNeeded = true;
             }
             
             if ((value & FieldDeviceStatusFlags.NonPrimaryVariableOutOfLimits) != 0)
             {
-                if (first)
-                    sb.Append(space);
+                if (separatorNeeded)
+                    sb.Append(separator);
                 sb.Append(ConvertersLib.Enum.GetDescription(FieldDeviceStatusFlags.NonPrimaryVariableOutOfLimits));
-                first = true;
+                separatorNeeded = true;
             }
 
             if ((value & FieldDeviceStatusFlags.PrimaryVariableOutOfLimits) != 0)
             {
-                if (first)
-                    sb.Append(space);
+                if (separatorNeeded)
+                    sb.Append(separator);
                 sb.Append(ConvertersLib.Enum.GetDescription(FieldDeviceStatusFlags.PrimaryVariableOutOfLimits));
-                first = true;
+                separatorNeeded = true;
             }
 
             // If only MoreStatusAvailable is set, as with 0x10, the result is an empty string.
