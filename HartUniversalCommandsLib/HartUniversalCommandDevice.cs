@@ -87,16 +87,16 @@ namespace HartUniversalCommandsLib
                 // The long-frame address is five bytes: manufacturer code, device type code, then
                 // the three low bytes of the device ID, most significant first. For example, ID
                 // 0x00123456 gives 0x12, 0x34, 0x56 in bytes 2 to 4.
-                var ret1 = new byte[5];
-                ret1[0] = ManufacturerIdentificationCode;
-                ret1[1] = ManufacturerDeviceTypeCode;
+                var address = new byte[5];
+                address[0] = ManufacturerIdentificationCode;
+                address[1] = ManufacturerDeviceTypeCode;
                 // BitConverter gives host byte order. The indexes assume a little-endian host, so
                 // byte 2 is the high byte of the 24-bit ID and byte 3 of the int is dropped.
-                var ret2 = BitConverter.GetBytes(DeviceIdNumber);
-                ret1[2] = ret2[2];
-                ret1[3] = ret2[1];
-                ret1[4] = ret2[0];
-                return ret1;
+                var idBytes = BitConverter.GetBytes(DeviceIdNumber);
+                address[2] = idBytes[2];
+                address[3] = idBytes[1];
+                address[4] = idBytes[0];
+                return address;
             }
         }
 
