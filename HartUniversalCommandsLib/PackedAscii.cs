@@ -34,8 +34,7 @@ namespace HartUniversalCommandsLib
 
             // The text is upper-cased before packing because packing keeps only the low six bits
             // of each character. Lowercase letters would otherwise alias to other symbols.
-            var ret = Encoding.ASCII.GetBytes(ascii.ToUpperInvariant());
-            Pack(ret);
+            Pack(Encoding.ASCII.GetBytes(ascii.ToUpperInvariant()));
         }
 
         /// <summary>
