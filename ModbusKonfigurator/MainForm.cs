@@ -960,12 +960,12 @@ namespace ModbusKonfigurator
 		}
 
 		/// <summary>
-		/// Writes the name column (1). The value parameter here is the display name, not a measured
+		/// Writes the name column (1). The name parameter is the display name, not a measured
 		/// value.
 		/// </summary>
-		public void SetValueName(int index, string value, string type, string description)
+		public void SetValueName(int index, string name, string type, string description)
 		{
-			listView1.Items[index].SubItems[1].Text = value;
+			listView1.Items[index].SubItems[1].Text = name;
 			listView1.Items[index].SubItems[4].Text = type;
 			listView1.Items[index].SubItems[5].Text = description;
 		}
