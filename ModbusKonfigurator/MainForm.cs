@@ -1200,7 +1200,7 @@ namespace ModbusKonfigurator
 			aboutBox.ShowDialog();
 		}
 
-		private void button1_Click(object sender, EventArgs e)
+		private void btnReadPV_Click(object sender, EventArgs e)
 		{
 			hartPresenter.ReadPV();
 		}
@@ -2529,7 +2529,7 @@ namespace ModbusKonfigurator
 			// 
 			this.readPVToolStripMenuItem.Name = "readPVToolStripMenuItem";
 			resources.ApplyResources(this.readPVToolStripMenuItem, "readPVToolStripMenuItem");
-			this.readPVToolStripMenuItem.Click += new System.EventHandler(this.button1_Click);
+			this.readPVToolStripMenuItem.Click += new System.EventHandler(this.btnReadPV_Click);
 			// 
 			// setPVZeroToolStripMenuItem
 			// 
@@ -3208,7 +3208,7 @@ namespace ModbusKonfigurator
 			resources.ApplyResources(this.btnReadPV, "btnReadPV");
 			this.btnReadPV.Name = "btnReadPV";
 			this.btnReadPV.UseVisualStyleBackColor = true;
-			this.btnReadPV.Click += new System.EventHandler(this.button1_Click);
+			this.btnReadPV.Click += new System.EventHandler(this.btnReadPV_Click);
 			// 
 			// currentUnitLabel
 			// 
