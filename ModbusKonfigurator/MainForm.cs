@@ -1133,7 +1133,7 @@ namespace ModbusKonfigurator
 			if (hartPresenter.Device.State == State.HartMode)
 			{
 				// Devices at software revision 14 or above get a different warning text.
-				string message = ((HartUniversalCommandDevice)hartPresenter.Device).SoftwareRevision >= (byte)14 ? Strings.WarningOnClosing : Strings.WarningOnClosingOld;
+				string message = ((HartUniversalCommandDevice)hartPresenter.Device).SoftwareRevision >= 14 ? Strings.WarningOnClosing : Strings.WarningOnClosingOld;
 				// Button2, Cancel, is the default, so pressing Enter keeps the window open.
 				e.Cancel = MessageBox.Show(message, Strings.Attention, MessageBoxButtons.OKCancel, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button2) ==
 						   DialogResult.Cancel;
