@@ -1128,12 +1128,11 @@ namespace ModbusKonfigurator
 
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			// With the device in configuration mode the user must confirm the close. The cast assumes the
-			// connected device is a HartUniversalCommandDevice.
+			// With the device in configuration mode the user must confirm the close.
 			if (hartPresenter.Device.State == State.HartMode)
 			{
 				// Devices at software revision 14 or above get a different warning text.
-				string message = ((HartUniversalCommandDevice)hartPresenter.Device).SoftwareRevision >= 14 ? Strings.WarningOnClosing : Strings.WarningOnClosingOld;
+				string message = hartPresenter.Device.SoftwareRevision >= 14 ? Strings.WarningOnClosing : Strings.WarningOnClosingOld;
 				// Button2, Cancel, is the default, so pressing Enter keeps the window open.
 				e.Cancel = MessageBox.Show(message, Strings.Attention, MessageBoxButtons.OKCancel, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button2) ==
 						   DialogResult.Cancel;
