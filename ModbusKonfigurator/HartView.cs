@@ -862,9 +862,9 @@ namespace ModbusKonfigurator
         /// running on a worker thread should route UI updates through here. Calling it before the
         /// form handle exists raises InvalidOperationException in Windows Forms.
         /// </summary>
-        public object Invoke(Delegate delegat, params object[] args)
+        public object Invoke(Delegate method, params object[] args)
         {
-            return form.Invoke(delegat, args);
+            return form.Invoke(method, args);
         }
 
         #endregion
