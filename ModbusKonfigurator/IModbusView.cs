@@ -55,7 +55,7 @@ namespace ModbusKonfigurator
 
         void SetValue(int index, string value, string unit, string description);
 
-        void SetupAddresses(string[] value);
+        void SetupAddresses(string[] values);
 
         #region Actions
 
