@@ -960,12 +960,12 @@ namespace ModbusKonfigurator
 		}
 
 		/// <summary>
-		/// Writes the name column (1). The value parameter here is the display name, not a measured
+		/// Writes the name column (1). The name parameter is the display name, not a measured
 		/// value.
 		/// </summary>
-		public void SetValueName(int index, string value, string type, string description)
+		public void SetValueName(int index, string name, string type, string description)
 		{
-			listView1.Items[index].SubItems[1].Text = value;
+			listView1.Items[index].SubItems[1].Text = name;
 			listView1.Items[index].SubItems[4].Text = type;
 			listView1.Items[index].SubItems[5].Text = description;
 		}
@@ -1128,12 +1128,11 @@ namespace ModbusKonfigurator
 
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			// With the device in configuration mode the user must confirm the close. The cast assumes the
-			// connected device is a HartUniversalCommandDevice.
+			// With the device in configuration mode the user must confirm the close.
 			if (hartPresenter.Device.State == State.HartMode)
 			{
 				// Devices at software revision 14 or above get a different warning text.
-				string message = ((HartUniversalCommandDevice)hartPresenter.Device).SoftwareRevision >= (byte)14 ? Strings.WarningOnClosing : Strings.WarningOnClosingOld;
+				string message = hartPresenter.Device.SoftwareRevision >= 14 ? Strings.WarningOnClosing : Strings.WarningOnClosingOld;
 				// Button2, Cancel, is the default, so pressing Enter keeps the window open.
 				e.Cancel = MessageBox.Show(message, Strings.Attention, MessageBoxButtons.OKCancel, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button2) ==
 						   DialogResult.Cancel;
@@ -1200,7 +1199,7 @@ namespace ModbusKonfigurator
 			aboutBox.ShowDialog();
 		}
 
-		private void button1_Click(object sender, EventArgs e)
+		private void btnReadPV_Click(object sender, EventArgs e)
 		{
 			hartPresenter.ReadPV();
 		}
@@ -2529,7 +2528,7 @@ namespace ModbusKonfigurator
 			// 
 			this.readPVToolStripMenuItem.Name = "readPVToolStripMenuItem";
 			resources.ApplyResources(this.readPVToolStripMenuItem, "readPVToolStripMenuItem");
-			this.readPVToolStripMenuItem.Click += new System.EventHandler(this.button1_Click);
+			this.readPVToolStripMenuItem.Click += new System.EventHandler(this.btnReadPV_Click);
 			// 
 			// setPVZeroToolStripMenuItem
 			// 
@@ -3208,7 +3207,7 @@ namespace ModbusKonfigurator
 			resources.ApplyResources(this.btnReadPV, "btnReadPV");
 			this.btnReadPV.Name = "btnReadPV";
 			this.btnReadPV.UseVisualStyleBackColor = true;
-			this.btnReadPV.Click += new System.EventHandler(this.button1_Click);
+			this.btnReadPV.Click += new System.EventHandler(this.btnReadPV_Click);
 			// 
 			// currentUnitLabel
 			// 
