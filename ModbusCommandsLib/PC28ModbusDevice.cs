@@ -377,7 +377,7 @@ namespace ModbusCommandsLib
             #region Конструктор
             public HartCommand135(PC28ModbusDevice device, int container,
                 float x0, float y0, float x1, float y1, float x2, float y2)
-                : base(0x87, (HartUniversalCommandDevice)device, StringsRes.Command135Description)
+                : base(0x87, device, StringsRes.Command135Description)
             {
                 this.device = device;
                 // Only containers 0 to 6 exist, to match the 21-entry Table. Any other number
@@ -458,7 +458,7 @@ namespace ModbusCommandsLib
 
             #region Конструктор
             public HartCommand136(PC28ModbusDevice device, int container)
-                : base(0x88, (HartUniversalCommandDevice)device, StringsRes.Command136Description)
+                : base(0x88, device, StringsRes.Command136Description)
             {
                 this.device = device;
                 // The container range is 0 to 6 for the same reason as in command 135.
