@@ -20,7 +20,7 @@ namespace ModbusCommandsLib
         {
             get
             {
-                return (byte)code != 0;
+                return code != ModbusErrorCodes.None;
             }
         }
 
