@@ -634,15 +634,15 @@ namespace ModbusCommandsLib
         {
             private PC28ModbusDevice device;
             private string userUnit;
-            private float rearrangeShift, rearrangeAmpl;
+            private float userRangeShift, userRangeAmpl;
 
-            public HartCommand244(PC28ModbusDevice device, string userUnit, float rearrangeShift, float rearrangeAmpl) : base(0xF4,
+            public HartCommand244(PC28ModbusDevice device, string userUnit, float userRangeShift, float userRangeAmpl) : base(0xF4,
                 device, StringsRes.Command244Description)
             {
                 this.device = device;
                 this.userUnit = userUnit;
-                this.rearrangeShift = rearrangeShift;
-                this.rearrangeAmpl = rearrangeAmpl;
+                this.userRangeShift = userRangeShift;
+                this.userRangeAmpl = userRangeAmpl;
 
                 // The unit text must fill exactly six characters on the wire. Shorter text is
                 // padded with spaces here, for example "Pa" becomes "Pa    ". Only the first six
@@ -675,8 +675,8 @@ namespace ModbusCommandsLib
                     throw new ApplicationException(StringsRes.ErrorDuringUserUnitConversionOccured);
                 }
 
-                Converters.SetFloat(rearrangeShift, data, 7);
-                Converters.SetFloat(rearrangeAmpl, data, 11);
+                Converters.SetFloat(userRangeShift, data, 7);
+                Converters.SetFloat(userRangeAmpl, data, 11);
 
                 return data;
             }
