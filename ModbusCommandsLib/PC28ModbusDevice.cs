@@ -1862,11 +1862,7 @@ namespace ModbusCommandsLib
             /// </summary>
             public override byte[] GetData()
             {
-                byte m1 = Get_RSmode1();
-                byte m2 = Get_RSmode2();
-                byte m3 = Get_RSmode3(false);
-
-                return new byte[] { m1, m2, m3 };
+                return new byte[] { Get_RSmode1(), Get_RSmode2(), Get_RSmode3(false) };
             }
 
             /// <summary>
