@@ -377,7 +377,7 @@ namespace ModbusCommandsLib
             #region Конструктор
             public HartCommand135(PC28ModbusDevice device, int container,
                 float x0, float y0, float x1, float y1, float x2, float y2)
-                : base(0x87, (HartUniversalCommandDevice)device, StringsRes.Command135Description)
+                : base(0x87, device, StringsRes.Command135Description)
             {
                 this.device = device;
                 // Only containers 0 to 6 exist, to match the 21-entry Table. Any other number
@@ -458,7 +458,7 @@ namespace ModbusCommandsLib
 
             #region Конструктор
             public HartCommand136(PC28ModbusDevice device, int container)
-                : base(0x88, (HartUniversalCommandDevice)device, StringsRes.Command136Description)
+                : base(0x88, device, StringsRes.Command136Description)
             {
                 this.device = device;
                 // The container range is 0 to 6 for the same reason as in command 135.
@@ -634,15 +634,15 @@ namespace ModbusCommandsLib
         {
             private PC28ModbusDevice device;
             private string userUnit;
-            private float rearrangeShift, rearrangeAmpl;
+            private float userRangeShift, userRangeAmpl;
 
-            public HartCommand244(PC28ModbusDevice device, string userUnit, float rearrangeShift, float rearrangeAmpl) : base(0xF4,
+            public HartCommand244(PC28ModbusDevice device, string userUnit, float userRangeShift, float userRangeAmpl) : base(0xF4,
                 device, StringsRes.Command244Description)
             {
                 this.device = device;
                 this.userUnit = userUnit;
-                this.rearrangeShift = rearrangeShift;
-                this.rearrangeAmpl = rearrangeAmpl;
+                this.userRangeShift = userRangeShift;
+                this.userRangeAmpl = userRangeAmpl;
 
                 // The unit text must fill exactly six characters on the wire. Shorter text is
                 // padded with spaces here, for example "Pa" becomes "Pa    ". Only the first six
@@ -675,8 +675,8 @@ namespace ModbusCommandsLib
                     throw new ApplicationException(StringsRes.ErrorDuringUserUnitConversionOccured);
                 }
 
-                Converters.SetFloat(rearrangeShift, data, 7);
-                Converters.SetFloat(rearrangeAmpl, data, 11);
+                Converters.SetFloat(userRangeShift, data, 7);
+                Converters.SetFloat(userRangeAmpl, data, 11);
 
                 return data;
             }
@@ -1862,11 +1862,7 @@ namespace ModbusCommandsLib
             /// </summary>
             public override byte[] GetData()
             {
-                byte m1 = Get_RSmode1();
-                byte m2 = Get_RSmode2();
-                byte m3 = Get_RSmode3(false);
-
-                return new byte[] { m1, m2, m3 };
+                return new byte[] { Get_RSmode1(), Get_RSmode2(), Get_RSmode3(false) };
             }
 
             /// <summary>
