@@ -70,7 +70,7 @@ namespace ModbusKonfigurator
 						if ((currentCommand.Status as NoResponseStatus) != null)
 						{
 							noResponseCounter++;
-							if (noResponseCounter < 3)
+							if (noResponseCounter < maxReplyAfterNoResponseError)
 								continue;
 						}
 						if (currentCommand.Status.IsError)
