@@ -127,14 +127,15 @@ namespace ModbusKonfigurator
         }
 
         /// <summary>
-        /// The view must also implement IMainView and IWin32Window for these casts to succeed.
+        /// The view is an IMainView: it owns the message box, and a call from another thread goes
+        /// through its Invoke.
         /// </summary>
         private void DisplayMessageBoxSync(string message, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             if (view.InvokeRequired)
-                ((IMainView)view).Invoke((Action)(() => { MessageBox.Show((IWin32Window)view, message, caption, buttons, icon); }));
+                view.Invoke((Action)(() => { MessageBox.Show(view, message, caption, buttons, icon); }));
             else
-                MessageBox.Show((IWin32Window)view, message, caption, buttons, icon);
+                MessageBox.Show(view, message, caption, buttons, icon);
         }
 
         private void ViewOnPopupViewChanged(object sender, EventArgs eventArgs)
@@ -235,7 +236,7 @@ namespace ModbusKonfigurator
             // the rest of the method always runs there.
             if (view.InvokeRequired)
             {
-                ((IMainView)view).Invoke(new MethodInvoker(UpdateView));
+                view.Invoke(new MethodInvoker(UpdateView));
                 return;
             }
 
@@ -396,7 +397,7 @@ namespace ModbusKonfigurator
 
         private void UpdateStatus(ICommandStatus status)
         {
-            ((IMainView)view).Invoke((MethodInvoker)(() =>
+            view.Invoke((MethodInvoker)(() =>
             {
                 view.DeviceStatus = status?.ToString();
                 view.Beat();
@@ -438,7 +439,7 @@ namespace ModbusKonfigurator
                             view.AddDevice(str1 + str);
                         }
                     }
-                    view.Presenter = (ISearchPresenter)new SearchPresenter ( view, null ) ;
+                    view.Presenter = new SearchPresenter(view, null);
                     // Scan limits are saved only when the dialog ends with OK. hartPresenter must
                     // have been assigned through HartPresenter before this point.
                     if (view.ShowDialog() == DialogResult.OK)
@@ -516,9 +517,9 @@ namespace ModbusKonfigurator
         {
             // This reads 36 registers starting at 0, which yields the 72 bytes UpdateView
             // requires.
-            ModbusCommandTransaction commandTransaction = new ModbusCommandTransaction((IModem)this.Modem, (IDevice)this.Device, (ICommandStrategy)new PC28ModbusDevice.ModbusCommand3(this.Device, (ushort)0, (ushort)36));
+            ModbusCommandTransaction commandTransaction = new ModbusCommandTransaction(this.Modem, this.Device, new PC28ModbusDevice.ModbusCommand3(this.Device, 0, 36));
             // Cancelling or failing the progress dialog leaves the view and status untouched.
-            if (this.viewLoader.OpenProgressDialog((ModbusCommandTransaction[])new ModbusCommandTransaction[1]
+            if (this.viewLoader.OpenProgressDialog(new ModbusCommandTransaction[1]
             {
               commandTransaction
             }, ModbusRes.DownloadParametersFromDevice) != DialogResult.OK)
@@ -538,7 +539,7 @@ namespace ModbusKonfigurator
             }
 
             APC2000ALWMDevice newDevice = new APC2000ALWMDevice(this.Device.ModbusAddress);
-            ModbusCommandTransaction commandTransaction = new ModbusCommandTransaction((IModem)this.Modem, (IDevice)newDevice, (ICommandStrategy)new APC2000ALWMDevice.ModbusCommand43(newDevice));
+            ModbusCommandTransaction commandTransaction = new ModbusCommandTransaction(this.Modem, newDevice, new APC2000ALWMDevice.ModbusCommand43(newDevice));
             CommandExecutePresenter commandExecutePresenter = new CommandExecutePresenter(new ProgressEmptyView(this.view), new ModbusCommandTransaction[1]
             {
         commandTransaction
@@ -559,23 +560,23 @@ namespace ModbusKonfigurator
             // The polling state is saved so it can be restored if the switch to HART fails.
             bool continuousRead = this.ContinueRead;
             ContinueRead = false;
-            IList commandTransactionList = (IList)new ArrayList();
+            IList commandTransactionList = new ArrayList();
             // The HART probe is queued before command 65, so both run in one progress dialog.
-            commandTransactionList.Add((object)new HartShortCommandTransaction((IModem)Globals.HartModem, (IDevice)this.Device, (ICommandStrategy)new ProbeConfigCommand0((HartUniversalCommandDevice)this.Device, (byte)0), ModbusRes.CheckingNetwork));
-            commandTransactionList.Add((object)new ModbusCommandTransaction((IModem)this.Modem, (IDevice)this.Device, (ICommandStrategy)new PC28ModbusDevice.ModbusCommand65(this.Device)));
+            commandTransactionList.Add(new HartShortCommandTransaction(Globals.HartModem, this.Device, new ProbeConfigCommand0(this.Device, 0), ModbusRes.CheckingNetwork));
+            commandTransactionList.Add(new ModbusCommandTransaction(this.Modem, this.Device, new PC28ModbusDevice.ModbusCommand65(this.Device)));
             if (this.viewLoader.OpenProgressDialog(commandTransactionList, ModbusRes.SwitchToConfigurationProtocol) == DialogResult.OK && this.Device.State == State.HartMode)
             {
                 this.UpdateView();
                 this.view.ViewConfigTab();
                 // With software revision 0 the download runs without asking.
-                if (this.Device.SoftwareRevision == 0 || MessageBox.Show((IWin32Window)view, ModbusRes.DownloadParametersFromDeviceQ, ModbusRes.Confirm, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (this.Device.SoftwareRevision == 0 || MessageBox.Show(view, ModbusRes.DownloadParametersFromDeviceQ, ModbusRes.Confirm, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     this.hartPresenter.DownloadParametersFromDevice();
                 else
                     this.hartPresenter.UpdateView();
 
                 // Revision 14 and later get a different warning text from older firmware.
                 string message = this.Device.SoftwareRevision >= 14 ? ModbusRes.DontDisconnectDeviceBeforeSwitching : ModbusRes.DontDisconnectDeviceBeforeSwitchingOld;
-                MessageBox.Show((IWin32Window)view, message, ModbusRes.Attention, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(view, message, ModbusRes.Attention, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             else
             {
