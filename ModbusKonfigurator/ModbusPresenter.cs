@@ -20,7 +20,7 @@ namespace ModbusKonfigurator
         private IModbusView view;
         private ViewLoader viewLoader;
         private HartPresenter hartPresenter;
-        private ModbusContinueRead mcr;
+        private ModbusContinueRead continuousReader;
         private int _updateViewErrCounter;
         private bool continuousRead;
         private Modbus.IPopupView _popupView;
@@ -93,7 +93,7 @@ namespace ModbusKonfigurator
             this.view.SetWpButtonClicked += (o, e) => this.View_ActionButtonClicked(APC2000ALWMDevice.Actions.SetWriteProtection);
             this.view.RemoveWpButtonClicked += (o, e) => this.View_ActionButtonClicked(APC2000ALWMDevice.Actions.RemoveWriteProtection);
             this.view.HotResetButtonClicked += (o, e) => this.View_ActionButtonClicked(APC2000ALWMDevice.Actions.HotReset);
-            this.mcr = new ModbusContinueRead(this.view, this.UpdateView, this.UpdateStatus);
+            this.continuousReader = new ModbusContinueRead(this.view, this.UpdateView, this.UpdateStatus);
             Modem.PortName = Settings.Default.PortName;
             Modem.BaudRate = Settings.Default.BaudRate;
             Modem.Parity = Settings.Default.Parity;
@@ -423,20 +423,20 @@ namespace ModbusKonfigurator
                             IModem modem = deviceWithModem.Modem;
                             // The label suffix takes the first letter of the parity name and the
                             // numeric stop bits, for example " - 9600/N/1".
-                            string str = string.Format(" - {0}/{1}/{2}", modem.BaudRate, modem.Parity.ToString().Substring(0, 1), (int)modem.StopBits);
+                            string portSettings = string.Format(" - {0}/{1}/{2}", modem.BaudRate, modem.Parity.ToString().Substring(0, 1), (int)modem.StopBits);
                             PC28ModbusDevice device = deviceWithModem.Device as PC28ModbusDevice;
-                            string str1;
+                            string deviceName;
 
                             if (device == null)
                             {
-                                str1 = null;
+                                deviceName = null;
                             }
                             else
                             {
-                                str1 = device.ToString();
+                                deviceName = device.ToString();
                             }
 
-                            view.AddDevice(str1 + str);
+                            view.AddDevice(deviceName + portSettings);
                         }
                     }
                     view.Presenter = new SearchPresenter(view, null);
@@ -598,9 +598,9 @@ namespace ModbusKonfigurator
                 // Setting the property starts or stops the polling loop. The following UpdateView
                 // refreshes the enabled buttons for the new state.
                 if (value)
-                    this.mcr.Run(this.Modem, this.Device);
+                    this.continuousReader.Run(this.Modem, this.Device);
                 else
-                    this.mcr.Stop();
+                    this.continuousReader.Stop();
                 this.UpdateView();
             }
         }
