@@ -488,8 +488,7 @@ namespace ModbusKonfigurator
             PC28ModbusDevice device28 = new PC28ModbusDevice();
             // The first transaction checks for configuration mode over the HART modem before any
             // address is probed.
-            HartShortCommandTransaction hct = new HartShortCommandTransaction(Globals.HartModem, device28, new PC28ModbusDevice.Command0(device28), ModbusRes.CheckingConfigMode);
-            transactions.Add(hct);
+            transactions.Add(new HartShortCommandTransaction(Globals.HartModem, device28, new PC28ModbusDevice.Command0(device28), ModbusRes.CheckingConfigMode));
 
             // The range is inclusive. If FromAddress is greater than ToAddress, only the
             // configuration-mode check is queued.
