@@ -80,7 +80,7 @@ namespace ModbusKonfigurator
 			{
 				int noreplycnt = 0;
 				int excepcnt = 0;
-				((IProgressCallback)_view).Begin(0, _commands.Count);
+				_view.Begin(0, _commands.Count);
 				IEnumerator enumerator = _commands.GetEnumerator();
 				if (!enumerator.MoveNext())
 					return;
@@ -150,7 +150,7 @@ namespace ModbusKonfigurator
 			} 
 			catch (Exception e)
 			{
-				((IProgressCallback)_view).Invoke(
+				_view.Invoke(
 					new MessageBoxInvoker(MessageBox.Show), 
 					new object[]{
 						_view,
@@ -203,7 +203,7 @@ namespace ModbusKonfigurator
 				register = 62;
 			var commandTransaction  = new ICommandStrategy[]
 			{
-				new ModbusCommandsLib.PC28ModbusDevice.ModbusCommand3((PC28ModbusDevice)device, register, 1),
+				new ModbusCommandsLib.PC28ModbusDevice.ModbusCommand3(device, register, 1),
 				new ModbusCommandsLib.APC2000ALWMDevice.ModbusCommand104(device, 255)
 			}
 			.Select(c => new ModbusCommandTransaction(modem, device, c))

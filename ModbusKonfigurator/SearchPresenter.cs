@@ -70,7 +70,7 @@ namespace ModbusKonfigurator
             {
                 int noReplyErrorCount = 0;
                 _view.ScanButtonEnabled = false;
-                ((IProgressCallback)_view).Begin(0, _commands.Count);
+                _view.Begin(0, _commands.Count);
 
                 IEnumerator enumerator = _commands.GetEnumerator();
                 // MoveNext is called only at the end of a pass, so every `continue` above repeats
@@ -105,7 +105,7 @@ namespace ModbusKonfigurator
                             // Run executes on a worker thread, so the message box is marshalled
                             // through the view's Invoke. This keeps it modal on the UI thread with
                             // the view as owner.
-                            DialogResult result = (DialogResult)((IProgressCallback)_view).Invoke(new MessageBoxInvoker(MessageBox.Show), new object[] { _view,
+                            DialogResult result = (DialogResult)_view.Invoke(new MessageBoxInvoker(MessageBox.Show), new object[] { _view,
                                                                  transaction.Status.ToString(), SearchRes.Error,
                                                                  MessageBoxButtons.AbortRetryIgnore,
                                                                  MessageBoxIcon.Warning });
@@ -134,7 +134,7 @@ namespace ModbusKonfigurator
                     }
                     catch (Exception ex)
                     {
-                        DialogResult result = (DialogResult)((IProgressCallback)_view).Invoke(new MessageBoxInvoker(MessageBox.Show), new object[] { _view,
+                        DialogResult result = (DialogResult)_view.Invoke(new MessageBoxInvoker(MessageBox.Show), new object[] { _view,
                                              ex.Message, SearchRes.ExceptionIn + ex.Source,
                                                                  MessageBoxButtons.AbortRetryIgnore,
                                                                  MessageBoxIcon.Error });
@@ -154,7 +154,7 @@ namespace ModbusKonfigurator
             }
             catch (Exception ex)
             {
-                ((IProgressCallback)_view).Invoke(new MessageBoxInvoker(MessageBox.Show), new object[] { _view,
+                _view.Invoke(new MessageBoxInvoker(MessageBox.Show), new object[] { _view,
                                      ex.Message, SearchRes.ExceptionIn + ex.Source,
                                                                          MessageBoxButtons.OK,
                                                                          MessageBoxIcon.Error });
