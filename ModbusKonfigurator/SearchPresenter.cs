@@ -59,7 +59,7 @@ namespace ModbusKonfigurator
 
         private void UpdateView()
         {
-            _view.OkButtonEnabled = selectedDeviceIndex == -1 ? false : true;
+            _view.OkButtonEnabled = selectedDeviceIndex != -1;
         }
 
         delegate DialogResult MessageBoxInvoker(SearchView owner, string message, string caption, MessageBoxButtons buttons, MessageBoxIcon icon);
