@@ -1767,8 +1767,8 @@ namespace ModbusKonfigurator
                         CommandTransactionLib.IModem modem = deviceWithModem.Modem;
                         // Each label shows the parity as its first letter and the stop bits as a
                         // number. For example, 9600, Even and One gives " - 9600/E/1".
-                        string parityInfo = string.Format(" - {0}/{1}/{2}", modem.BaudRate, modem.Parity.ToString().Substring(0, 1), (int)modem.StopBits);
-                        dlg.AddDevice(device + parityInfo);
+                        string portSettings = string.Format(" - {0}/{1}/{2}", modem.BaudRate, modem.Parity.ToString().Substring(0, 1), (int)modem.StopBits);
+                        dlg.AddDevice(device + portSettings);
                     }
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {

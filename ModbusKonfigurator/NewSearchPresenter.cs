@@ -109,9 +109,9 @@ namespace ModbusKonfigurator
 							{
 								ReadModbusAddressAndThenResetDevice(OwnerView, modem, probedDevice);
 								_devicesWithModems.Add(new DeviceWithModem {Device = command.Device, Modem = modem});
-								var device = string.Format(" - {0}/{1}/{2}",
+								var portSettings = string.Format(" - {0}/{1}/{2}",
 									modem.BaudRate, modem.Parity.ToString().Substring(0, 1), (int)modem.StopBits);
-								_view.AddDevice(command.Device + device);
+								_view.AddDevice(command.Device + portSettings);
 							}
 						} 
 						else if (command.Status is NoResponseStatus)
@@ -130,9 +130,9 @@ namespace ModbusKonfigurator
 						{
 							var modem = command.Modem;
 							_devicesWithModems.Add(new DeviceWithModem {Device = command.Device, Modem = modem});
-							var device = string.Format(" - {0}/{1}/{2}",
+							var portSettings = string.Format(" - {0}/{1}/{2}",
 								modem.BaudRate, modem.Parity.ToString().Substring(0, 1), (int)modem.StopBits);
-							_view.AddDevice(command.Device + device);
+							_view.AddDevice(command.Device + portSettings);
 						}
 					} 
 					catch (Exception)
