@@ -34,9 +34,9 @@ namespace ModbusKonfigurator
 
                 // A single transaction is built once here; the presenter is what keeps running it
                 // until Stop.
-                var c = new ModbusCommandTransaction(modem, device, new PC28ModbusDevice.ModbusCommand3(Globals.Device as PC28ModbusDevice, 0, (ushort)36));
+                var transaction = new ModbusCommandTransaction(modem, device, new PC28ModbusDevice.ModbusCommand3(Globals.Device as PC28ModbusDevice, 0, 36));
                 _view = new ProgressEmptyView(_owner);
-                _presenter = new CommandExecuteInBackgroundPresenter(_view, new[] { c }, _updateInvoker, _statusUpdater);
+                _presenter = new CommandExecuteInBackgroundPresenter(_view, new[] { transaction }, _updateInvoker, _statusUpdater);
                 _presenter.Execute();
             }
         }
