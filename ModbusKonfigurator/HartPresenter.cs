@@ -207,7 +207,7 @@ namespace ModbusKonfigurator
                 if (value)
                 {
                     undoType = PC28ModbusDevice.UndoType.UndoAll;
-                    UpdateView2();
+                    UpdateViewFromEntries();
                 }
             }
         }
@@ -219,7 +219,7 @@ namespace ModbusKonfigurator
                 if (value)
                 {
                     undoType = PC28ModbusDevice.UndoType.UndoSensorTrim;
-                    UpdateView2();
+                    UpdateViewFromEntries();
                 }
             }
         }
@@ -231,7 +231,7 @@ namespace ModbusKonfigurator
                 if (value)
                 {
                     undoType = PC28ModbusDevice.UndoType.UndoAnalogOutputTrim;
-                    UpdateView2();
+                    UpdateViewFromEntries();
                 }
             }
         }
@@ -246,7 +246,7 @@ namespace ModbusKonfigurator
             {
                 numberOfPreamblesInvalid = !byte.TryParse(value, out numberOfPreambles);
                 if (numberOfPreambles < 3 || numberOfPreambles > 20) numberOfPreamblesInvalid = true;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -260,7 +260,7 @@ namespace ModbusKonfigurator
             {
                 poolingAddressInvalid = !byte.TryParse(value, out poolingAddress);
                 if (poolingAddress < 0 || poolingAddress > 15) poolingAddressInvalid = true;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -274,7 +274,7 @@ namespace ModbusKonfigurator
             {
                 busAddressInvalid = !byte.TryParse(value, out busAddress);
                 if (busAddress < 1 || busAddress > 247) busAddressInvalid = true;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -283,7 +283,7 @@ namespace ModbusKonfigurator
             set
             {
                 finalAssemblyNumberInvalid = !uint.TryParse(value, out finalAssemblyNumber);
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -297,7 +297,7 @@ namespace ModbusKonfigurator
             {
                 sensorSerialNumberInvalid = !uint.TryParse(value, out sensorSerialNumber);
                 if (sensorSerialNumber >= 16777216) sensorSerialNumberInvalid = true;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -308,7 +308,7 @@ namespace ModbusKonfigurator
             {
                 writeProtectCode = value ? (byte)1 : (byte)0;
                 view.WriteProtectedChanged = writeProtectCode != Device.WriteProtectCode;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -322,7 +322,7 @@ namespace ModbusKonfigurator
             {
                 message = value;
                 view.MessageChanged = !message.TrimEnd(' ').Equals(Device.Message.ToString().TrimEnd(' '), StringComparison.OrdinalIgnoreCase);
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -332,7 +332,7 @@ namespace ModbusKonfigurator
             {
                 tag = value;
                 view.TagChanged = !tag.TrimEnd(' ').Equals(Device.Tag.ToString().TrimEnd(' '), StringComparison.OrdinalIgnoreCase);
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -342,7 +342,7 @@ namespace ModbusKonfigurator
             {
                 descriptor = value;
                 view.DescriptorChanged = !descriptor.TrimEnd(' ').Equals(Device.Descriptor.ToString().TrimEnd(' '), StringComparison.OrdinalIgnoreCase);
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -357,7 +357,7 @@ namespace ModbusKonfigurator
                 if (DateTime.TryParse(value, out date))
                 {
                     view.DateChanged = date != Device.Date;
-                    UpdateView2();
+                    UpdateViewFromEntries();
                 }
             }
         }
@@ -371,7 +371,7 @@ namespace ModbusKonfigurator
             {
                 dampingInvalid = !float.TryParse(value, out damping);
                 if (damping < 0f) dampingInvalid = true;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -385,7 +385,7 @@ namespace ModbusKonfigurator
             {
                 var val = (TransferFunctionCodes) Enum.Parse(typeof(TransferFunctionCodes), value);
                 transferFunction = val;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -394,7 +394,7 @@ namespace ModbusKonfigurator
             set
             {
                 processingTime = value;
-				UpdateView2();
+				UpdateViewFromEntries();
             }
         }
 
@@ -412,7 +412,7 @@ namespace ModbusKonfigurator
                     .CreateAbsoluteValueWithUnit(unitCode)
                     .GetInUnit(Device.SensorLimitUnitsCode);
                 if ((double)upperRangeFloatTemp < Device.LowerSensorLimit || (double)upperRangeFloatTemp > Device.UpperSensorLimit) upperRangeValueInvalid = true;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -425,7 +425,7 @@ namespace ModbusKonfigurator
                     .CreateAbsoluteValueWithUnit(unitCode)
                     .GetInUnit(Device.SensorLimitUnitsCode);
                 if ((double)lowerRangeFloatTemp < Device.LowerSensorLimit || (double)lowerRangeFloatTemp > Device.UpperSensorLimit) lowerRangeValueInvalid = true;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -443,7 +443,7 @@ namespace ModbusKonfigurator
 
                 unitCode = (UnitsCodes) Enum.Parse(typeof(UnitsCodes), value);
                 view.UnitCodeChanged = unitCode != Device.PVUnitsCode;
-                UpdateView2();
+                UpdateViewFromEntries();
 
                 // The sensor limits and the minimum span are stored in the sensor-limit unit and
                 // are shown converted to the new PV unit. The span is converted as a relative
@@ -480,7 +480,7 @@ namespace ModbusKonfigurator
                 // Converters.ToInt is applied to the text from the baud rate list.
                 baudRate = Converters.ToInt(value);
                 view.BaudRateChanged = baudRate != Device.BaudRate;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -492,7 +492,7 @@ namespace ModbusKonfigurator
                 // This relies on both enums using the same numeric values.
                 parity = (System.IO.Ports.Parity) (Hart.Parity) Enum.Parse(typeof(Hart.Parity), value);
                 view.ParityChanged = parity != Device.Parity;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -502,7 +502,7 @@ namespace ModbusKonfigurator
             {
                 stopBits = (System.IO.Ports.StopBits) (Hart.StopBits) Enum.Parse(typeof(Hart.StopBits), value);
                 view.StopBitsChanged = stopBits != Device.StopBits;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -511,7 +511,7 @@ namespace ModbusKonfigurator
             set
             {
                 portDefaultSettings = value;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -527,7 +527,7 @@ namespace ModbusKonfigurator
                 view.DeviceIdInvalid = !isParsed;
                 if (isParsed)
                     view.DeviceIdChanged = deviceId != Device.DeviceIdNumber;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -725,7 +725,7 @@ namespace ModbusKonfigurator
                 LcdMeterDisplayVariable &= ~LcdMeterDisplayVariable.PercentOfRange;
             }
 
-            UpdateView2();
+            UpdateViewFromEntries();
         }
 
         private string GetLcdDisplay1Configuration(LcdMeterDisplayVariable lcdMeterDisplayVariable)
@@ -764,10 +764,10 @@ namespace ModbusKonfigurator
             }
 
             // Bit 0 and every bit above bit 7 are ignored. The result is true only when, among
-            // bits 1 to 7, exactly the IsTempOrUserRange bit is set. UpdateView2 then overwrites
+            // bits 1 to 7, exactly the IsTempOrUserRange bit is set. UpdateViewFromEntries then overwrites
             // this with UserRangeEnabled.
             view.UserRangeEnabled = ((int)LcdMeterDisplayVariable & 0x00FE) == (int)LcdMeterDisplayVariable.UserRerange;
-            UpdateView2();
+            UpdateViewFromEntries();
         }
 
         private string GetLcdDisplay2Configuration(LcdMeterDisplayVariable lcdMeterDisplayVariable)
@@ -1052,7 +1052,7 @@ namespace ModbusKonfigurator
 
         private void UpdateInvalidAndChangedProperties(object o, EventArgs e)
         {
-            UpdateView2();    
+            UpdateViewFromEntries();    
         }
 
         /// <summary>
@@ -1060,7 +1060,7 @@ namespace ModbusKonfigurator
         /// values. Each setter calls it, so it runs on every edit. When a field is invalid, only
         /// its invalid mark is set and its changed mark keeps its previous value.
         /// </summary>
-        private void UpdateView2()
+        private void UpdateViewFromEntries()
         {
             if (numberOfPreamblesInvalid)
                 view.NumberOfPreamblesInvalid = numberOfPreamblesInvalid;
