@@ -711,7 +711,7 @@ namespace ModbusKonfigurator
         
 
         /// <summary>
-        /// Only the PercentOfRangeOnRightFifthDigit bit is changed; all other bits keep their
+        /// Only the PercentOfRange bit is changed; all other bits keep their
         /// values.
         /// </summary>
         private void View_Lcd1DisplayVariableChange(object sender, EventArgs e)
@@ -737,8 +737,8 @@ namespace ModbusKonfigurator
 
         /// <summary>
         /// Both line-2 bits are cleared first and then set again from the selection. The
-        /// combinations are: user range = IsTempOrUserRange only, head temperature =
-        /// IsPrimaryVariableOrBothTemps only, electronics temperature = both bits, primary variable
+        /// combinations are: user range = UserRerange only, head temperature =
+        /// HeadOrElectronicTemp only, electronics temperature = both bits, primary variable
         /// = neither bit. GetLcdDisplay2Configuration uses the same mapping in reverse.
         /// </summary>
         private void View_Lcd2DisplayVariableChange(object sender, EventArgs e)
@@ -764,7 +764,7 @@ namespace ModbusKonfigurator
             }
 
             // Bit 0 and every bit above bit 7 are ignored. The result is true only when, among
-            // bits 1 to 7, exactly the IsTempOrUserRange bit is set. UpdateViewFromEntries then overwrites
+            // bits 1 to 7, exactly the UserRerange bit is set. UpdateViewFromEntries then overwrites
             // this with UserRangeEnabled.
             view.UserRangeEnabled = ((int)LcdMeterDisplayVariable & 0x00FE) == (int)LcdMeterDisplayVariable.UserRerange;
             UpdateViewFromEntries();
