@@ -1215,9 +1215,9 @@ namespace ModbusKonfigurator
             for (int i = 0; i <= 15; i++)
             {
                 PC28ModbusDevice device = new PC28ModbusDevice();
-                string ModbusKonfiguratorScanningConfigurationTransactionInformationTemplate = string.Format("{0}: {1}",
-                                                                                              HartRes.CheckingAddress, i);
-                commands.Add(new HartShortCommandTransaction(Modem, device, new PC28ModbusDevice.Command0(device, (byte)i), ModbusKonfiguratorScanningConfigurationTransactionInformationTemplate));
+                string description = string.Format("{0}: {1}",
+                    HartRes.CheckingAddress, i);
+                commands.Add(new HartShortCommandTransaction(Modem, device, new PC28ModbusDevice.Command0(device, (byte)i), description));
             }
             if (viewLoader.OpenSearchDialog(commands, HartRes.ScanByAddressConfigMode) == DialogResult.OK)
             {
@@ -1660,11 +1660,11 @@ namespace ModbusKonfigurator
                 Parity = parity,
                 StopBits = stopBits
             };
-            string ModbusKonfigurator_pr_PR_ScanningConfigurationTransactionInformationTemplate = string.Format("Modbus: {0}/{1}/{2}",
+            string description = string.Format("Modbus: {0}/{1}/{2}",
                 probeModbusModem.BaudRate, Enum.GetDescription((Hart.Parity) (byte)parity), Enum.GetDescription((Hart.StopBits) (byte)stopBits));
             return new ModbusCommandTransaction(probeModbusModem, probeModbusDevice,
                 new ModbusCommandsLib.Commands.ProbeModbusCommand0(probeModbusDevice, (byte)busAddress),
-                ModbusKonfigurator_pr_PR_ScanningConfigurationTransactionInformationTemplate);
+                description);
         }
 
         internal void DeviceCalibration()
