@@ -383,8 +383,7 @@ namespace ModbusKonfigurator
         {
             set
             {
-                var val = (TransferFunctionCodes) Enum.Parse(typeof(TransferFunctionCodes), value);
-                transferFunction = val;
+                transferFunction = (TransferFunctionCodes) Enum.Parse(typeof(TransferFunctionCodes), value);
                 UpdateViewFromEntries();
             }
         }
@@ -1546,7 +1545,7 @@ namespace ModbusKonfigurator
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 IList commands = new ArrayList();
-                commands.Add(new HartLongCommandTransaction(Modem, Device, new HartUniversalCommandDevice.Command42((Device))));
+                commands.Add(new HartLongCommandTransaction(Modem, Device, new HartUniversalCommandDevice.Command42(Device)));
                 viewLoader.OpenProgressDialog(commands, HartRes.CommandExecution);
                 FieldDeviceStatusFlags deviceStatus = Device.FieldDeviceStatus.Value & ~FieldDeviceStatusFlags.ConfigurationChanged;
                 view.DeviceStatus = new FieldDeviceStatus((byte)deviceStatus).ToString();
@@ -1597,10 +1596,9 @@ namespace ModbusKonfigurator
                     return;
                 if (result == DialogResult.Yes)
                 {
-                    IEnumerable<CommandTransactionLib.CommandTransaction> command = BuildCommandListToUploadParameteresToDevice();
                     // Replaces the empty list. If the upload warnings were cancelled, the list is
                     // empty and only the switch command is sent.
-                    commands = AsList(command);
+                    commands = AsList(BuildCommandListToUploadParameteresToDevice());
                 }
             }
             else
@@ -1663,7 +1661,7 @@ namespace ModbusKonfigurator
             string description = string.Format("Modbus: {0}/{1}/{2}",
                 probeModbusModem.BaudRate, Enum.GetDescription((Hart.Parity) (byte)parity), Enum.GetDescription((Hart.StopBits) (byte)stopBits));
             return new ModbusCommandTransaction(probeModbusModem, probeModbusDevice,
-                new ModbusCommandsLib.Commands.ProbeModbusCommand0(probeModbusDevice, (byte)busAddress),
+                new ModbusCommandsLib.Commands.ProbeModbusCommand0(probeModbusDevice, busAddress),
                 description);
         }
 
