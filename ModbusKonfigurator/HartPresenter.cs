@@ -1873,7 +1873,7 @@ namespace ModbusKonfigurator
                     Hart.Parity pr = parity[j];
                     // No parity is paired with two stop bits and any parity with one stop bit, so
                     // each character is 11 bits long.
-                    System.IO.Ports.StopBits stopBit = (byte)pr == 0 ? System.IO.Ports.StopBits.Two : System.IO.Ports.StopBits.One;
+                    System.IO.Ports.StopBits stopBit = pr == Hart.Parity.None ? System.IO.Ports.StopBits.Two : System.IO.Ports.StopBits.One;
                     // This combination is skipped because it was already queried with the current
                     // Modbus modem above.
                     if (baud == Globals.ModbusModem.BaudRate
