@@ -1839,8 +1839,8 @@ namespace ModbusKonfigurator
         {
             var view = sender as NewSearchDialog;
             ISearchPresenter presenter = view.Presenter;
-            int[] baudRate = GetValues(view.CheckedBaudRates);
-            Hart.Parity[] parity = GetParities(view.CheckedParities);
+            int[] baudRates = GetValues(view.CheckedBaudRates);
+            Hart.Parity[] parities = GetParities(view.CheckedParities);
             IList commands = new ArrayList();
             
             // The APC2000 probe always queries Modbus address 1.
@@ -1865,12 +1865,12 @@ namespace ModbusKonfigurator
                     string.Format("{3}: {0}/{1}/{2}", Globals.HartModem.BaudRate, Enum.GetDescription((Hart.Parity) (byte)Globals.HartModem.Parity),
                         Enum.GetDescription((Hart.StopBits) (byte)Globals.HartModem.StopBits), HartRes.Config))
                         );
-            for (int i = 0; i < baudRate.Length; i++)
+            for (int i = 0; i < baudRates.Length; i++)
             {
-                for (int j = 0; j < parity.Length; j++)
+                for (int j = 0; j < parities.Length; j++)
                 {
-                    int baud = baudRate[i];
-                    Hart.Parity pr = parity[j];
+                    int baud = baudRates[i];
+                    Hart.Parity pr = parities[j];
                     // No parity is paired with two stop bits and any parity with one stop bit, so
                     // each character is 11 bits long.
                     System.IO.Ports.StopBits stopBit = pr == Hart.Parity.None ? System.IO.Ports.StopBits.Two : System.IO.Ports.StopBits.One;
