@@ -407,10 +407,10 @@ namespace ModbusKonfigurator
             set
             {
                 upperRangeValueInvalid = !float.TryParse(value, out upperRangeValue);
-                var upperRangeFloatTemp = ((double)upperRangeValue)
+                var upperRangeInSensorUnit = ((double)upperRangeValue)
                     .CreateAbsoluteValueWithUnit(unitCode)
                     .GetInUnit(Device.SensorLimitUnitsCode);
-                if ((double)upperRangeFloatTemp < Device.LowerSensorLimit || (double)upperRangeFloatTemp > Device.UpperSensorLimit) upperRangeValueInvalid = true;
+                if ((double)upperRangeInSensorUnit < Device.LowerSensorLimit || (double)upperRangeInSensorUnit > Device.UpperSensorLimit) upperRangeValueInvalid = true;
                 UpdateViewFromEntries();
             }
         }
@@ -420,10 +420,10 @@ namespace ModbusKonfigurator
             set
             {
                 lowerRangeValueInvalid = !float.TryParse(value, out lowerRangeValue);
-                var lowerRangeFloatTemp = ((double)lowerRangeValue)
+                var lowerRangeInSensorUnit = ((double)lowerRangeValue)
                     .CreateAbsoluteValueWithUnit(unitCode)
                     .GetInUnit(Device.SensorLimitUnitsCode);
-                if ((double)lowerRangeFloatTemp < Device.LowerSensorLimit || (double)lowerRangeFloatTemp > Device.UpperSensorLimit) lowerRangeValueInvalid = true;
+                if ((double)lowerRangeInSensorUnit < Device.LowerSensorLimit || (double)lowerRangeInSensorUnit > Device.UpperSensorLimit) lowerRangeValueInvalid = true;
                 UpdateViewFromEntries();
             }
         }
