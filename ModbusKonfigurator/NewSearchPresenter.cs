@@ -201,7 +201,7 @@ namespace ModbusKonfigurator
 					CultureInfo.InvariantCulture,
 					out var rev) && rev < 18.0)
 				register = 62;
-			var commandTransaction  = new ICommandStrategy[]
+			var transactions = new ICommandStrategy[]
 			{
 				new ModbusCommandsLib.PC28ModbusDevice.ModbusCommand3(device, register, 1),
 				new ModbusCommandsLib.APC2000ALWMDevice.ModbusCommand104(device, 255)
@@ -210,12 +210,12 @@ namespace ModbusKonfigurator
 			.ToArray();
 			// The read and reset run through CommandExecutePresenter, so errors still get the
 			// abort/retry/ignore dialog.
-			var presenter = new CommandExecutePresenter(new ProgressEmptyView(owner), commandTransaction);
+			var presenter = new CommandExecutePresenter(new ProgressEmptyView(owner), transactions);
 			presenter.Execute().ContinueWith(_ => 
 			{
 				// The address is taken from byte 1 of the read data only if the read succeeded
 				// without warning; Wait blocks the search thread until done.
-				if (!commandTransaction[0].Status.IsError && !commandTransaction[0].Status.IsWarning)
+				if (!transactions[0].Status.IsError && !transactions[0].Status.IsWarning)
 					device.ModbusAddress = ((byte[])device.Data)[1];
 			}).Wait();
 		}
