@@ -557,7 +557,7 @@ namespace ModbusKonfigurator
         internal void SwitchToHart()
         {
             // The polling state is saved so it can be restored if the switch to HART fails.
-            bool continuousRead = this.ContinueRead;
+            bool previousContinueRead = this.ContinueRead;
             ContinueRead = false;
             IList commandTransactionList = new ArrayList();
             // The HART probe is queued before command 65, so both run in one progress dialog.
@@ -581,7 +581,7 @@ namespace ModbusKonfigurator
             {
                 this.UpdateView();
                 // On failure or cancel, polling returns to what it was before the switch.
-                ContinueRead = continuousRead;
+                ContinueRead = previousContinueRead;
             }
         }
 
