@@ -207,7 +207,7 @@ namespace ModbusKonfigurator
                 if (value)
                 {
                     undoType = PC28ModbusDevice.UndoType.UndoAll;
-                    UpdateView2();
+                    UpdateViewFromEntries();
                 }
             }
         }
@@ -219,7 +219,7 @@ namespace ModbusKonfigurator
                 if (value)
                 {
                     undoType = PC28ModbusDevice.UndoType.UndoSensorTrim;
-                    UpdateView2();
+                    UpdateViewFromEntries();
                 }
             }
         }
@@ -231,7 +231,7 @@ namespace ModbusKonfigurator
                 if (value)
                 {
                     undoType = PC28ModbusDevice.UndoType.UndoAnalogOutputTrim;
-                    UpdateView2();
+                    UpdateViewFromEntries();
                 }
             }
         }
@@ -246,7 +246,7 @@ namespace ModbusKonfigurator
             {
                 numberOfPreamblesInvalid = !byte.TryParse(value, out numberOfPreambles);
                 if (numberOfPreambles < 3 || numberOfPreambles > 20) numberOfPreamblesInvalid = true;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -260,7 +260,7 @@ namespace ModbusKonfigurator
             {
                 poolingAddressInvalid = !byte.TryParse(value, out poolingAddress);
                 if (poolingAddress < 0 || poolingAddress > 15) poolingAddressInvalid = true;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -274,7 +274,7 @@ namespace ModbusKonfigurator
             {
                 busAddressInvalid = !byte.TryParse(value, out busAddress);
                 if (busAddress < 1 || busAddress > 247) busAddressInvalid = true;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -283,7 +283,7 @@ namespace ModbusKonfigurator
             set
             {
                 finalAssemblyNumberInvalid = !uint.TryParse(value, out finalAssemblyNumber);
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -297,7 +297,7 @@ namespace ModbusKonfigurator
             {
                 sensorSerialNumberInvalid = !uint.TryParse(value, out sensorSerialNumber);
                 if (sensorSerialNumber >= 16777216) sensorSerialNumberInvalid = true;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -308,7 +308,7 @@ namespace ModbusKonfigurator
             {
                 writeProtectCode = value ? (byte)1 : (byte)0;
                 view.WriteProtectedChanged = writeProtectCode != Device.WriteProtectCode;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -322,7 +322,7 @@ namespace ModbusKonfigurator
             {
                 message = value;
                 view.MessageChanged = !message.TrimEnd(' ').Equals(Device.Message.ToString().TrimEnd(' '), StringComparison.OrdinalIgnoreCase);
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -332,7 +332,7 @@ namespace ModbusKonfigurator
             {
                 tag = value;
                 view.TagChanged = !tag.TrimEnd(' ').Equals(Device.Tag.ToString().TrimEnd(' '), StringComparison.OrdinalIgnoreCase);
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -342,7 +342,7 @@ namespace ModbusKonfigurator
             {
                 descriptor = value;
                 view.DescriptorChanged = !descriptor.TrimEnd(' ').Equals(Device.Descriptor.ToString().TrimEnd(' '), StringComparison.OrdinalIgnoreCase);
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -357,7 +357,7 @@ namespace ModbusKonfigurator
                 if (DateTime.TryParse(value, out date))
                 {
                     view.DateChanged = date != Device.Date;
-                    UpdateView2();
+                    UpdateViewFromEntries();
                 }
             }
         }
@@ -371,7 +371,7 @@ namespace ModbusKonfigurator
             {
                 dampingInvalid = !float.TryParse(value, out damping);
                 if (damping < 0f) dampingInvalid = true;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -383,9 +383,8 @@ namespace ModbusKonfigurator
         {
             set
             {
-                var val = (TransferFunctionCodes) Enum.Parse(typeof(TransferFunctionCodes), value);
-                transferFunction = val;
-                UpdateView2();
+                transferFunction = (TransferFunctionCodes) Enum.Parse(typeof(TransferFunctionCodes), value);
+                UpdateViewFromEntries();
             }
         }
 
@@ -394,7 +393,7 @@ namespace ModbusKonfigurator
             set
             {
                 processingTime = value;
-				UpdateView2();
+				UpdateViewFromEntries();
             }
         }
 
@@ -408,11 +407,11 @@ namespace ModbusKonfigurator
             set
             {
                 upperRangeValueInvalid = !float.TryParse(value, out upperRangeValue);
-                var upperRangeFloatTemp = ((double)upperRangeValue)
+                var upperRangeInSensorUnit = ((double)upperRangeValue)
                     .CreateAbsoluteValueWithUnit(unitCode)
                     .GetInUnit(Device.SensorLimitUnitsCode);
-                if ((double)upperRangeFloatTemp < Device.LowerSensorLimit || (double)upperRangeFloatTemp > Device.UpperSensorLimit) upperRangeValueInvalid = true;
-                UpdateView2();
+                if ((double)upperRangeInSensorUnit < Device.LowerSensorLimit || (double)upperRangeInSensorUnit > Device.UpperSensorLimit) upperRangeValueInvalid = true;
+                UpdateViewFromEntries();
             }
         }
 
@@ -421,11 +420,11 @@ namespace ModbusKonfigurator
             set
             {
                 lowerRangeValueInvalid = !float.TryParse(value, out lowerRangeValue);
-                var lowerRangeFloatTemp = ((double)lowerRangeValue)
+                var lowerRangeInSensorUnit = ((double)lowerRangeValue)
                     .CreateAbsoluteValueWithUnit(unitCode)
                     .GetInUnit(Device.SensorLimitUnitsCode);
-                if ((double)lowerRangeFloatTemp < Device.LowerSensorLimit || (double)lowerRangeFloatTemp > Device.UpperSensorLimit) lowerRangeValueInvalid = true;
-                UpdateView2();
+                if ((double)lowerRangeInSensorUnit < Device.LowerSensorLimit || (double)lowerRangeInSensorUnit > Device.UpperSensorLimit) lowerRangeValueInvalid = true;
+                UpdateViewFromEntries();
             }
         }
 
@@ -443,7 +442,7 @@ namespace ModbusKonfigurator
 
                 unitCode = (UnitsCodes) Enum.Parse(typeof(UnitsCodes), value);
                 view.UnitCodeChanged = unitCode != Device.PVUnitsCode;
-                UpdateView2();
+                UpdateViewFromEntries();
 
                 // The sensor limits and the minimum span are stored in the sensor-limit unit and
                 // are shown converted to the new PV unit. The span is converted as a relative
@@ -480,7 +479,7 @@ namespace ModbusKonfigurator
                 // Converters.ToInt is applied to the text from the baud rate list.
                 baudRate = Converters.ToInt(value);
                 view.BaudRateChanged = baudRate != Device.BaudRate;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -492,7 +491,7 @@ namespace ModbusKonfigurator
                 // This relies on both enums using the same numeric values.
                 parity = (System.IO.Ports.Parity) (Hart.Parity) Enum.Parse(typeof(Hart.Parity), value);
                 view.ParityChanged = parity != Device.Parity;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -502,7 +501,7 @@ namespace ModbusKonfigurator
             {
                 stopBits = (System.IO.Ports.StopBits) (Hart.StopBits) Enum.Parse(typeof(Hart.StopBits), value);
                 view.StopBitsChanged = stopBits != Device.StopBits;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -511,7 +510,7 @@ namespace ModbusKonfigurator
             set
             {
                 portDefaultSettings = value;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -527,7 +526,7 @@ namespace ModbusKonfigurator
                 view.DeviceIdInvalid = !isParsed;
                 if (isParsed)
                     view.DeviceIdChanged = deviceId != Device.DeviceIdNumber;
-                UpdateView2();
+                UpdateViewFromEntries();
             }
         }
 
@@ -711,7 +710,7 @@ namespace ModbusKonfigurator
         
 
         /// <summary>
-        /// Only the PercentOfRangeOnRightFifthDigit bit is changed; all other bits keep their
+        /// Only the PercentOfRange bit is changed; all other bits keep their
         /// values.
         /// </summary>
         private void View_Lcd1DisplayVariableChange(object sender, EventArgs e)
@@ -725,7 +724,7 @@ namespace ModbusKonfigurator
                 LcdMeterDisplayVariable &= ~LcdMeterDisplayVariable.PercentOfRange;
             }
 
-            UpdateView2();
+            UpdateViewFromEntries();
         }
 
         private string GetLcdDisplay1Configuration(LcdMeterDisplayVariable lcdMeterDisplayVariable)
@@ -737,8 +736,8 @@ namespace ModbusKonfigurator
 
         /// <summary>
         /// Both line-2 bits are cleared first and then set again from the selection. The
-        /// combinations are: user range = IsTempOrUserRange only, head temperature =
-        /// IsPrimaryVariableOrBothTemps only, electronics temperature = both bits, primary variable
+        /// combinations are: user range = UserRerange only, head temperature =
+        /// HeadOrElectronicTemp only, electronics temperature = both bits, primary variable
         /// = neither bit. GetLcdDisplay2Configuration uses the same mapping in reverse.
         /// </summary>
         private void View_Lcd2DisplayVariableChange(object sender, EventArgs e)
@@ -764,10 +763,10 @@ namespace ModbusKonfigurator
             }
 
             // Bit 0 and every bit above bit 7 are ignored. The result is true only when, among
-            // bits 1 to 7, exactly the IsTempOrUserRange bit is set. UpdateView2 then overwrites
+            // bits 1 to 7, exactly the UserRerange bit is set. UpdateViewFromEntries then overwrites
             // this with UserRangeEnabled.
             view.UserRangeEnabled = ((int)LcdMeterDisplayVariable & 0x00FE) == (int)LcdMeterDisplayVariable.UserRerange;
-            UpdateView2();
+            UpdateViewFromEntries();
         }
 
         private string GetLcdDisplay2Configuration(LcdMeterDisplayVariable lcdMeterDisplayVariable)
@@ -1052,7 +1051,7 @@ namespace ModbusKonfigurator
 
         private void UpdateInvalidAndChangedProperties(object o, EventArgs e)
         {
-            UpdateView2();    
+            UpdateViewFromEntries();    
         }
 
         /// <summary>
@@ -1060,7 +1059,7 @@ namespace ModbusKonfigurator
         /// values. Each setter calls it, so it runs on every edit. When a field is invalid, only
         /// its invalid mark is set and its changed mark keeps its previous value.
         /// </summary>
-        private void UpdateView2()
+        private void UpdateViewFromEntries()
         {
             if (numberOfPreamblesInvalid)
                 view.NumberOfPreamblesInvalid = numberOfPreamblesInvalid;
@@ -1215,9 +1214,9 @@ namespace ModbusKonfigurator
             for (int i = 0; i <= 15; i++)
             {
                 PC28ModbusDevice device = new PC28ModbusDevice();
-                string ModbusKonfiguratorScanningConfigurationTransactionInformationTemplate = string.Format("{0}: {1}",
-                                                                                              HartRes.CheckingAddress, i);
-                commands.Add(new HartShortCommandTransaction(Modem, device, new PC28ModbusDevice.Command0(device, (byte)i), ModbusKonfiguratorScanningConfigurationTransactionInformationTemplate));
+                string description = string.Format("{0}: {1}",
+                    HartRes.CheckingAddress, i);
+                commands.Add(new HartShortCommandTransaction(Modem, device, new PC28ModbusDevice.Command0(device, (byte)i), description));
             }
             if (viewLoader.OpenSearchDialog(commands, HartRes.ScanByAddressConfigMode) == DialogResult.OK)
             {
@@ -1546,7 +1545,7 @@ namespace ModbusKonfigurator
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 IList commands = new ArrayList();
-                commands.Add(new HartLongCommandTransaction(Modem, Device, new HartUniversalCommandDevice.Command42((Device))));
+                commands.Add(new HartLongCommandTransaction(Modem, Device, new HartUniversalCommandDevice.Command42(Device)));
                 viewLoader.OpenProgressDialog(commands, HartRes.CommandExecution);
                 FieldDeviceStatusFlags deviceStatus = Device.FieldDeviceStatus.Value & ~FieldDeviceStatusFlags.ConfigurationChanged;
                 view.DeviceStatus = new FieldDeviceStatus((byte)deviceStatus).ToString();
@@ -1597,10 +1596,9 @@ namespace ModbusKonfigurator
                     return;
                 if (result == DialogResult.Yes)
                 {
-                    IEnumerable<CommandTransactionLib.CommandTransaction> command = BuildCommandListToUploadParameteresToDevice();
                     // Replaces the empty list. If the upload warnings were cancelled, the list is
                     // empty and only the switch command is sent.
-                    commands = AsList(command);
+                    commands = AsList(BuildCommandListToUploadParameteresToDevice());
                 }
             }
             else
@@ -1660,11 +1658,11 @@ namespace ModbusKonfigurator
                 Parity = parity,
                 StopBits = stopBits
             };
-            string ModbusKonfigurator_pr_PR_ScanningConfigurationTransactionInformationTemplate = string.Format("Modbus: {0}/{1}/{2}",
+            string description = string.Format("Modbus: {0}/{1}/{2}",
                 probeModbusModem.BaudRate, Enum.GetDescription((Hart.Parity) (byte)parity), Enum.GetDescription((Hart.StopBits) (byte)stopBits));
             return new ModbusCommandTransaction(probeModbusModem, probeModbusDevice,
-                new ModbusCommandsLib.Commands.ProbeModbusCommand0(probeModbusDevice, (byte)busAddress),
-                ModbusKonfigurator_pr_PR_ScanningConfigurationTransactionInformationTemplate);
+                new ModbusCommandsLib.Commands.ProbeModbusCommand0(probeModbusDevice, busAddress),
+                description);
         }
 
         internal void DeviceCalibration()
@@ -1767,8 +1765,8 @@ namespace ModbusKonfigurator
                         CommandTransactionLib.IModem modem = deviceWithModem.Modem;
                         // Each label shows the parity as its first letter and the stop bits as a
                         // number. For example, 9600, Even and One gives " - 9600/E/1".
-                        string parityInfo = string.Format(" - {0}/{1}/{2}", modem.BaudRate, modem.Parity.ToString().Substring(0, 1), (int)modem.StopBits);
-                        dlg.AddDevice(device + parityInfo);
+                        string portSettings = string.Format(" - {0}/{1}/{2}", modem.BaudRate, modem.Parity.ToString().Substring(0, 1), (int)modem.StopBits);
+                        dlg.AddDevice(device + portSettings);
                     }
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
@@ -1841,8 +1839,8 @@ namespace ModbusKonfigurator
         {
             var view = sender as NewSearchDialog;
             ISearchPresenter presenter = view.Presenter;
-            int[] baudRate = GetValues(view.CheckedBaudRates);
-            Hart.Parity[] parity = GetParities(view.CheckedParities);
+            int[] baudRates = GetValues(view.CheckedBaudRates);
+            Hart.Parity[] parities = GetParities(view.CheckedParities);
             IList commands = new ArrayList();
             
             // The APC2000 probe always queries Modbus address 1.
@@ -1867,15 +1865,15 @@ namespace ModbusKonfigurator
                     string.Format("{3}: {0}/{1}/{2}", Globals.HartModem.BaudRate, Enum.GetDescription((Hart.Parity) (byte)Globals.HartModem.Parity),
                         Enum.GetDescription((Hart.StopBits) (byte)Globals.HartModem.StopBits), HartRes.Config))
                         );
-            for (int i = 0; i < baudRate.Length; i++)
+            for (int i = 0; i < baudRates.Length; i++)
             {
-                for (int j = 0; j < parity.Length; j++)
+                for (int j = 0; j < parities.Length; j++)
                 {
-                    int baud = baudRate[i];
-                    Hart.Parity pr = parity[j];
+                    int baud = baudRates[i];
+                    Hart.Parity pr = parities[j];
                     // No parity is paired with two stop bits and any parity with one stop bit, so
                     // each character is 11 bits long.
-                    System.IO.Ports.StopBits stopBit = (byte)pr == 0 ? System.IO.Ports.StopBits.Two : System.IO.Ports.StopBits.One;
+                    System.IO.Ports.StopBits stopBit = pr == Hart.Parity.None ? System.IO.Ports.StopBits.Two : System.IO.Ports.StopBits.One;
                     // This combination is skipped because it was already queried with the current
                     // Modbus modem above.
                     if (baud == Globals.ModbusModem.BaudRate

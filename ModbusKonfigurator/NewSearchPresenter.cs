@@ -80,7 +80,7 @@ namespace ModbusKonfigurator
 			{
 				int noreplycnt = 0;
 				int excepcnt = 0;
-				((IProgressCallback)_view).Begin(0, _commands.Count);
+				_view.Begin(0, _commands.Count);
 				IEnumerator enumerator = _commands.GetEnumerator();
 				if (!enumerator.MoveNext())
 					return;
@@ -109,9 +109,9 @@ namespace ModbusKonfigurator
 							{
 								ReadModbusAddressAndThenResetDevice(OwnerView, modem, probedDevice);
 								_devicesWithModems.Add(new DeviceWithModem {Device = command.Device, Modem = modem});
-								var device = string.Format(" - {0}/{1}/{2}",
+								var portSettings = string.Format(" - {0}/{1}/{2}",
 									modem.BaudRate, modem.Parity.ToString().Substring(0, 1), (int)modem.StopBits);
-								_view.AddDevice(command.Device + device);
+								_view.AddDevice(command.Device + portSettings);
 							}
 						} 
 						else if (command.Status is NoResponseStatus)
@@ -130,9 +130,9 @@ namespace ModbusKonfigurator
 						{
 							var modem = command.Modem;
 							_devicesWithModems.Add(new DeviceWithModem {Device = command.Device, Modem = modem});
-							var device = string.Format(" - {0}/{1}/{2}",
+							var portSettings = string.Format(" - {0}/{1}/{2}",
 								modem.BaudRate, modem.Parity.ToString().Substring(0, 1), (int)modem.StopBits);
-							_view.AddDevice(command.Device + device);
+							_view.AddDevice(command.Device + portSettings);
 						}
 					} 
 					catch (Exception)
@@ -150,7 +150,7 @@ namespace ModbusKonfigurator
 			} 
 			catch (Exception e)
 			{
-				((IProgressCallback)_view).Invoke(
+				_view.Invoke(
 					new MessageBoxInvoker(MessageBox.Show), 
 					new object[]{
 						_view,
@@ -201,21 +201,21 @@ namespace ModbusKonfigurator
 					CultureInfo.InvariantCulture,
 					out var rev) && rev < 18.0)
 				register = 62;
-			var commandTransaction  = new ICommandStrategy[]
+			var transactions = new ICommandStrategy[]
 			{
-				new ModbusCommandsLib.PC28ModbusDevice.ModbusCommand3((PC28ModbusDevice)device, register, 1),
+				new ModbusCommandsLib.PC28ModbusDevice.ModbusCommand3(device, register, 1),
 				new ModbusCommandsLib.APC2000ALWMDevice.ModbusCommand104(device, 255)
 			}
 			.Select(c => new ModbusCommandTransaction(modem, device, c))
 			.ToArray();
 			// The read and reset run through CommandExecutePresenter, so errors still get the
 			// abort/retry/ignore dialog.
-			var presenter = new CommandExecutePresenter(new ProgressEmptyView(owner), commandTransaction);
+			var presenter = new CommandExecutePresenter(new ProgressEmptyView(owner), transactions);
 			presenter.Execute().ContinueWith(_ => 
 			{
 				// The address is taken from byte 1 of the read data only if the read succeeded
 				// without warning; Wait blocks the search thread until done.
-				if (!commandTransaction[0].Status.IsError && !commandTransaction[0].Status.IsWarning)
+				if (!transactions[0].Status.IsError && !transactions[0].Status.IsWarning)
 					device.ModbusAddress = ((byte[])device.Data)[1];
 			}).Wait();
 		}
