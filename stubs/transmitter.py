@@ -1,7 +1,8 @@
 #!/usr/bin/env python3
 # Stand-in for the pressure transmitter, not the device: a simulated transmitter on a pseudo-terminal.
-# In configuration mode (1200/odd/1) it answers the HART-style frames of 004, in Modbus mode (at its
-# Modbus settings) Modbus RTU, with the reply layouts the command classes of 005/007 parse.
+# In configuration mode (1200/odd/1) it answers the HART-style frames of HartFrameLib, in Modbus mode (at its
+# Modbus settings) Modbus RTU, with the reply layouts the command classes of
+# HartUniversalCommandsLib and ModbusCommandsLib parse.
 import argparse, fcntl, math, os, select, signal, struct, sys, termios, time, tty
 from types import SimpleNamespace
 
