@@ -122,8 +122,8 @@ namespace ModbusKonfigurator
 
             this.view.MeterDisplayDecimalPointChange += UpdateInvalidAndChangedProperties;
 
-            this.view.RearrangeShiftChange += UpdateInvalidAndChangedProperties;
-            this.view.RearrangeAmplChange += UpdateInvalidAndChangedProperties;
+            this.view.UserRangeShiftChange += UpdateInvalidAndChangedProperties;
+            this.view.UserRangeAmplChange += UpdateInvalidAndChangedProperties;
 
             this.view.UserUnitChange += UpdateInvalidAndChangedProperties;
 

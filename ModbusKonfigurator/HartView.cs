@@ -836,16 +836,16 @@ namespace ModbusKonfigurator
             remove { form.UserUnitChange -= value; }
         }
 
-        public event EventHandler RearrangeShiftChange
+        public event EventHandler UserRangeShiftChange
         {
-            add { form.RearrangeShiftChange += value; }
-            remove { form.RearrangeShiftChange -= value; }
+            add { form.UserRangeShiftChange += value; }
+            remove { form.UserRangeShiftChange -= value; }
         }
 
-        public event EventHandler RearrangeAmplChange
+        public event EventHandler UserRangeAmplChange
         {
-            add { form.RearrangeAmplChange += value; }
-            remove { form.RearrangeAmplChange -= value; }
+            add { form.UserRangeAmplChange += value; }
+            remove { form.UserRangeAmplChange -= value; }
         }
 
         /// <summary>

@@ -280,7 +280,7 @@ namespace ModbusKonfigurator
         event EventHandler Lcd2DisplayVariableChange;
         event EventHandler UserUnitChange;
 
-        event EventHandler RearrangeShiftChange;
-        event EventHandler RearrangeAmplChange;
+        event EventHandler UserRangeShiftChange;
+        event EventHandler UserRangeAmplChange;
     }
 }

@@ -1558,8 +1558,8 @@ namespace ModbusKonfigurator
 		public event EventHandler Lcd2DisplayVariableChange { add { lcdDisplay2ComboBox.SelectedIndexChanged  += value; } remove { lcdDisplay2ComboBox.SelectedIndexChanged -= value; } }
 
 		public event EventHandler UserUnitChange { add { userRangeUnitTextBox.TextChanged += value; } remove { userRangeUnitTextBox.TextChanged -= value; } }
-		public event EventHandler RearrangeShiftChange { add { userRangeShiftTextBox.TextChanged += value; } remove { userRangeShiftTextBox.TextChanged -= value; } }
-		public event EventHandler RearrangeAmplChange { add { userRangeAmplTextBox.TextChanged += value; } remove { userRangeAmplTextBox.TextChanged -= value; } }
+		public event EventHandler UserRangeShiftChange { add { userRangeShiftTextBox.TextChanged += value; } remove { userRangeShiftTextBox.TextChanged -= value; } }
+		public event EventHandler UserRangeAmplChange { add { userRangeAmplTextBox.TextChanged += value; } remove { userRangeAmplTextBox.TextChanged -= value; } }
 
 
 
