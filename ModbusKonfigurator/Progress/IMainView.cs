@@ -9,6 +9,6 @@ namespace Progress
     /// </summary>
     public interface IMainView : IWin32Window
     {
-        object Invoke(Delegate delegat, params object[] args);
+        object Invoke(Delegate method, params object[] args);
     }
 }

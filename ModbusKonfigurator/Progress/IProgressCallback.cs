@@ -9,7 +9,7 @@ namespace Progress
     /// </summary>
     public interface IProgressCallback : IWin32Window
     {
-        object Invoke(Delegate delegat, params object[] args);
+        object Invoke(Delegate method, params object[] args);
         void Begin(int minimum, int maximum);
         void Begin();
         void SetRange(int minimum, int maximum);

@@ -13,9 +13,9 @@ namespace Progress
 
 		public IntPtr Handle => _owner.Handle;
 
-		public object Invoke(Delegate delegat, params object[] args)
+		public object Invoke(Delegate method, params object[] args)
 		{
-			return _owner.Invoke(delegat, args);
+			return _owner.Invoke(method, args);
 		}
 
 		public DialogResult OpenModal()
